@@ -1,0 +1,14 @@
+using GeneXus.Application;
+using GeneXus.Utils;
+namespace GeneXus.Programs.wwpbaseobjects
+{
+   public class SdtWWPContext : GxUserType
+   {
+      public SdtWWPContext( IGxContext context ) : base(context)
+      {
+      }
+
+      public string gxTpr_Username { get; set; } = "";
+   }
+
+}
