@@ -89,6 +89,10 @@ namespace GeneXus.Application
       {
          return DateTime.TryParseExact(StringUtil.Trim(value), formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d) ? d : DateTime.MinValue;
       }
+      public string TToC( DateTime value, int dateLength, int timeLength, int ampm, int dateFormat, string dateSeparator, string timeSeparator, string separator )
+      {
+         return value == DateTime.MinValue ? "" : value.ToString(DateFormat(dateLength, timeLength, dateSeparator, timeSeparator, separator), CultureInfo.InvariantCulture);
+      }
       public static string DateFormat( int dateLength, int timeLength, string dateSeparator, string timeSeparator, string separator )
       {
          string f = "dd" + dateSeparator + "MM" + dateSeparator + (dateLength >= 10 ? "yyyy" : "yy");
@@ -140,7 +144,7 @@ namespace GeneXus.Utils
 
       public string ToXml( bool includeHeader, bool includeState, string name, string nameSpace )
       {
-         return ToElement(name).ToString(SaveOptions.DisableFormatting);
+         return ToElement(name.Length > 0 ? name : GetType().Name).ToString(SaveOptions.DisableFormatting);
       }
 
       XElement ToElement( string name )

@@ -113,6 +113,11 @@ namespace GeneXus.Data.NTier
       public ForEachCursor( CursorDef def ) : base(def) { }
    }
 
+   public class UpdateCursor : Cursor
+   {
+      public UpdateCursor( CursorDef def ) : base(def) { }
+   }
+
    public interface IDataStoreProvider
    {
       void dynParam( int cursor, Object[] parms );
@@ -157,6 +162,11 @@ namespace GeneXus.Data.NTier
          }
          SqliteCommand command = new SqliteCommand(sql, context.GetDataStore("Default").Connection);
          helper.setParameters(cursor, new FieldSetter(command), parms);
+         if ( cursors[cursor] is UpdateCursor )
+         {
+            status[cursor] = command.ExecuteNonQuery() > 0 ? 0 : 101;
+            return;
+         }
          readers[cursor] = command.ExecuteReader();
          readNext(cursor);
       }

@@ -1,0 +1,193 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Text.RegularExpressions;
+using System.Threading;
+using ClosedXML.Excel;
+using Mono.Data.Sqlite;
+using Xunit;
+
+// Runs against the program as the README starts it (test.sh starts it first).
+public class PageTests
+{
+   static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../.."));
+   static readonly string Url = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("PORT") ?? "8080") + "/";
+   HttpClient client = NewClient();
+   string page;
+
+   static HttpClient NewClient( ) => new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = new Uri(Url) };
+
+   public PageTests( )
+   {
+      using ( var c = new SqliteConnection("Data Source=" + Path.Combine(Root, "web/App_Data/mail.db")) )
+      {
+         c.Open();
+         string sql = "DELETE FROM [UserCustomValue]; DELETE FROM [Mail]; DELETE FROM sqlite_sequence;";
+         for ( int i = 1; i <= 25; i++ )
+            sql += string.Format("INSERT INTO [Mail] ([MailUID], [From], [DateSent], [DateReceived], [Subject], [LastLine]) VALUES ('uid{0:00}', 'user{1}@x.com', '2026-01-{0:00} 10:00:00', '2026-02-{0:00} 11:00:00', 'Asunto {0}', {2});", i, i % 4, i % 3);
+         new SqliteCommand(sql, c).ExecuteNonQuery();
+      }
+      Get();
+   }
+
+   HttpResponseMessage Get( )
+   {
+      var response = client.GetAsync("mailww.aspx").Result;
+      page = response.Content.ReadAsStringAsync().Result;
+      return response;
+   }
+
+   // Posts an event with the page's state (the hidden fields of its first form) and the given fields.
+   HttpResponseMessage Post( string eventKey, params string[] fields )
+   {
+      string form = Regex.Match(page, "<form.*?</form>", RegexOptions.Singleline).Value;
+      var values = Regex.Matches(form, "<input type=\"hidden\" name=\"([^\"]*)\" value=\"([^\"]*)\"").Cast<Match>()
+         .Where(m => m.Groups[1].Value != "_EventName" && m.Groups[1].Value != "DDO_GRID_SelectedColumn")
+         .Select(m => new KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value))).ToList();
+      values.Add(new KeyValuePair<string, string>("_EventName", eventKey));
+      for ( int i = 0; i < fields.Length; i += 2 )
+      {
+         values.RemoveAll(v => v.Key == fields[i]);
+         values.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
+      }
+      var response = client.PostAsync("mailww.aspx", new FormUrlEncodedContent(values)).Result;
+      page = response.Content.ReadAsStringAsync().Result;
+      return response;
+   }
+
+   HttpResponseMessage Sort( string column, string key ) => Post("DDO_GRID.ONOPTIONCLICKED", "DDO_GRID_SelectedColumn", column, "DDO_GRID_ActiveEventKey", key);
+
+   HttpResponseMessage Filter( string column, string text, string toOrSelected )
+      => Post("DDO_GRID.ONOPTIONCLICKED", "DDO_GRID_SelectedColumn", column, "DDO_GRID_ActiveEventKey", "<#Filter#>", "DDO_GRID_FilteredText_get", text,
+              column.StartsWith("Date") || column == "MailId" ? "DDO_GRID_FilteredTextTo_get" : "DDO_GRID_SelectedValue_get", toOrSelected);
+
+   string[][] Rows( ) => Regex.Matches(page, "<tr>(<td>.*?)</tr>").Cast<Match>()
+      .Select(m => Regex.Matches(m.Groups[1].Value, "<td>(.*?)</td>").Cast<Match>().Select(c => WebUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<.*?>", ""))).ToArray()).ToArray();
+
+   string Ids( ) => string.Join(",", Rows().Select(r => r[0]));
+
+   string Messages( ) => string.Join(" ", Regex.Matches(page, "<p class=\"message\">(.*?)</p>").Cast<Match>().Select(m => m.Groups[1].Value));
+
+   [Fact]
+   public void ListsTheFirstPageAndPages( )
+   {
+      Assert.Equal("1,2,3,4,5,6,7,8,9,10", Ids());
+      Assert.Equal(new[] { "1", "uid01", "user1@x.com", "01/01/26 10:00", "01/02/26 11:00", "Asunto 1", "Si" }, Rows()[0]);
+      Assert.Contains("Página 1 de 3", page);
+      Post("GRIDPAGINATIONBAR.CHANGEPAGE", "GRIDPAGINATIONBAR_SelectedPage", "Next");
+      Assert.Equal("11,12,13,14,15,16,17,18,19,20", Ids());
+      Post("GRIDPAGINATIONBAR.CHANGEPAGE", "GRIDPAGINATIONBAR_SelectedPage", "Last");
+      Assert.Equal("21,22,23,24,25", Ids());
+      Post("GRIDPAGINATIONBAR.CHANGEPAGE", "GRIDPAGINATIONBAR_SelectedPage", "Previous");
+      Assert.Equal("11,12,13,14,15,16,17,18,19,20", Ids());
+      Post("GRIDPAGINATIONBAR.CHANGEPAGE", "GRIDPAGINATIONBAR_SelectedPage", "3");
+      Assert.Contains("Página 3 de 3", page);
+      Post("GRIDPAGINATIONBAR.CHANGEROWSPERPAGE", "GRIDPAGINATIONBAR_RowsPerPageSelectedValue", "20");
+      Assert.Equal(20, Rows().Length);
+      Assert.Contains("Página 1 de 2", page);
+   }
+
+   [Fact]
+   public void SortsByTheChosenColumn( )
+   {
+      Sort("MailId", "<#OrderDSC#>");
+      Assert.Equal("25,24,23,22,21,20,19,18,17,16", Ids());
+      Assert.Contains("data-sortedstatus=\"2:DSC\"", page);
+      Sort("From", "<#OrderASC#>");
+      Assert.Equal(new[] { "user0@x.com" }, Rows().Select(r => r[2]).Take(6).Distinct());
+   }
+
+   [Fact]
+   public void FiltersByTextSelectedValueRangeAndLastLine( )
+   {
+      Filter("From", "user1", "");
+      Assert.Equal("1,5,9,13,17,21,25", Ids());
+      Filter("Subject", "Asunto 1", "Asunto 5");
+      Assert.Equal("5", Ids());
+      Filter("Subject", "", "");
+      Filter("DateSent", "05/01/26 00:00", "");
+      Assert.Equal("5,9,13,17,21,25", Ids());
+      Filter("MailId", "", "12");
+      Assert.Equal("5,9", Ids());
+      Filter("MailId", "", "");
+      Post("REFRESH", "vLASTLINEOPERATOR", "2", "vLASTLINE", "1");
+      Assert.Equal("13,25", Ids());
+      Post("REFRESH", "vLASTLINEOPERATOR", "1", "vLASTLINE", "1");
+      Assert.Equal("9,21", Ids());
+      Post("REFRESH", "vLASTLINEOPERATOR", "0", "vLASTLINE", "1");
+      Assert.Equal("5,17", Ids());
+      Filter("From", "nadie", "");
+      Assert.Empty(Rows());
+      Assert.Contains("Página 1 de 1", page);
+   }
+
+   [Fact]
+   public void HidesAColumnAndKeepsItForTheUser( )
+   {
+      Post("DDO_GRIDCOLUMNSSELECTOR.ONCOLUMNSCHANGED", "DDO_GRIDCOLUMNSSELECTOR_ColumnsSelectorValues", "Id,UID,Sent,Received,Subject,Tiene adjuntos");
+      Assert.Equal(new[] { "1", "uid01", "01/01/26 10:00", "01/02/26 11:00", "Asunto 1", "Si" }, Rows()[0]);
+      client = NewClient();
+      Get();
+      Assert.Equal(6, Rows()[0].Length);
+      Assert.DoesNotContain("<th>From", page);
+   }
+
+   [Fact]
+   public void ExportDownloadsWhatTheGridShows( )
+   {
+      Filter("From", "user2", "");
+      Sort("MailId", "<#OrderDSC#>");
+      Post("DDO_GRIDCOLUMNSSELECTOR.ONCOLUMNSCHANGED", "DDO_GRIDCOLUMNSSELECTOR_ColumnsSelectorValues", "Id,From");
+      var response = Post("'DOEXPORT'");
+      Assert.Equal(HttpStatusCode.Found, response.StatusCode);
+      var file = client.GetAsync(response.Headers.Location).Result;
+      using ( var book = new XLWorkbook(file.Content.ReadAsStreamAsync().Result) )
+      {
+         var sheet = book.Worksheet(1);
+         Assert.Equal("From", sheet.Cell(1, 1).GetString());
+         Assert.Equal("user2", sheet.Cell(1, 2).GetString());
+         Assert.Equal(new[] { "Id", "From", "" }, new[] { sheet.Cell(3, 1).GetString(), sheet.Cell(3, 2).GetString(), sheet.Cell(3, 3).GetString() });
+         Assert.Equal("22,18,14,10,6,2", string.Join(",", Enumerable.Range(4, 6).Select(r => sheet.Cell(r, 1).GetString())));
+      }
+   }
+
+   [Fact]
+   public void DateOutOfRangeGetsAMessage( )
+   {
+      Post("VALIDV_DDO_DATESENTAUXDATE", "vDDO_DATESENTAUXDATE", "31/02/26");
+      Assert.Contains("fuera de rango", Messages());
+      Post("VALIDV_DDO_DATESENTAUXDATE", "vDDO_DATESENTAUXDATE", "28/02/26");
+      Assert.Equal("", Messages());
+   }
+
+   [Fact]
+   public void ChangedSignedValueIsRefused( )
+   {
+      Post("DDO_GRID.ONOPTIONCLICKED", "vPGMNAME", "Otro", "DDO_GRID_SelectedColumn", "MailId", "DDO_GRID_ActiveEventKey", "<#OrderDSC#>");
+      Assert.Contains("modificado", Messages());
+      Assert.Equal("1,2,3,4,5,6,7,8,9,10", Ids());
+   }
+
+   [Fact]
+   public void RefusedPermissionGoesToTheNotAuthorizedPage( )
+   {
+      string config = Path.Combine(Root, "web/web.config");
+      string text = File.ReadAllText(config);
+      try
+      {
+         File.WriteAllText(config, text.Replace("value=\"WWMail\"", "value=\"WWOther\""));
+         HttpResponseMessage response = null;
+         for ( int i = 0; i < 30 && (response = Get()).StatusCode != HttpStatusCode.Found; i++ ) Thread.Sleep(500);
+         Assert.EndsWith("wwpbaseobjects.notauthorized.aspx?MailWW", response.Headers.Location.ToString());
+         Assert.Contains("No autorizado", client.GetStringAsync(response.Headers.Location).Result);
+      }
+      finally
+      {
+         File.WriteAllText(config, text);
+         for ( int i = 0; i < 30 && Get().StatusCode != HttpStatusCode.OK; i++ ) Thread.Sleep(500);
+      }
+   }
+}
