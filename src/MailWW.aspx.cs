@@ -159,6 +159,7 @@ namespace GeneXus.Programs
 			GXt_char5 = "";
 			GXt_char2 = "";
 			AV8TrnContext = new GeneXus.Programs.wwpbaseobjects.SdtWWPTransactionContext(context);
+			AV12GridStateCollection = new GeneXus.Programs.wwpbaseobjects.SdtWWPGridStateCollection(context);
 			ucDdo_managefilters = new GXUserControl();
 			Ddo_managefilters_Caption = "";
 			lblFiltertextlastline_Jsonclick = "";

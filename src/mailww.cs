@@ -61,6 +61,8 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       AV62GridPageCount = subGrid_fnc_Pagecount( );
       AV61GridCurrentPage = GRID_nFirstRecordOnPage/subGrid_fnc_Recordsperpage( )+1;
       S152 ();
+      S192 ();
+      S202 ();
    }
 
    /// <summary>
@@ -319,6 +321,84 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       Ddo_grid_Sortedstatus = StringUtil.Trim( StringUtil.Str( (decimal)(AV13OrderedBy), 4, 0))+":"+(AV14OrderedDsc ? "DSC" : "ASC");
    }
 
+   /// <summary>
+   /// The DDO's display values: for each column its text (or range start), range end and selected
+   /// value, joined by "|".
+   /// </summary>
+   protected void S192( )
+   {
+      Ddo_grid_Filteredtext_set = ((0==AV39TFMailId) ? "" : FieldText("AV39TFMailId"))+"|"+AV41TFMailUID+"|"+AV43TFFrom+"|"+FieldText("AV45TFDateSent")+"|"+FieldText("AV49TFDateReceived")+"|"+AV53TFSubject;
+      Ddo_grid_Filteredtextto_set = ((0==AV40TFMailId_To) ? "" : FieldText("AV40TFMailId_To"))+"|||"+FieldText("AV46TFDateSent_To")+"|"+FieldText("AV50TFDateReceived_To")+"|";
+      Ddo_grid_Selectedvalue_set = "|"+AV42TFMailUID_Sel+"|"+AV44TFFrom_Sel+"|||"+AV54TFSubject_Sel;
+      S132 ();
+   }
+
+   /// <summary>
+   /// LOADSAVEDFILTERS: the options of the manage filters control.
+   /// </summary>
+   protected void S202( )
+   {
+      GXt_objcol_SdtDVB_SDTDropDownOptionsData_Item4 = AV36ManageFiltersData;
+      new GeneXus.Programs.wwpbaseobjects.loadsavedfilters(context ).execute(  AV83Pgmname+"Filters", out  GXt_objcol_SdtDVB_SDTDropDownOptionsData_Item4) ;
+      AV36ManageFiltersData = GXt_objcol_SdtDVB_SDTDropDownOptionsData_Item4;
+   }
+
+   /// <summary>
+   /// Cleans, saves or loads a filter set. Save stores the grid state that Refresh saved, under the
+   /// name given on wwpbaseobjects.savefilteras; load applies the chosen set's grid state.
+   /// </summary>
+   protected void E13412( )
+   {
+      if ( StringUtil.StrCmp(Ddo_managefilters_Activeeventkey, "<#Save#>") == 0 )
+      {
+         CallWebObject("wwpbaseobjects.savefilteras.aspx?" + GXUtil.UrlEncode(StringUtil.RTrim(AV83Pgmname)));
+         context.wjLocDisableFrm = 1;
+         return;
+      }
+      if ( Ddo_managefilters_Activeeventkey.StartsWith("<#Load#>") )
+      {
+         AV37ManageFiltersXml = new GeneXus.Programs.wwpbaseobjects.loadgridstate(context).executeUdp(  AV83Pgmname+"Filters");
+         AV12GridStateCollection.FromXml(AV37ManageFiltersXml, null, "WWPGridStateCollection", "PortalCorredores");
+         foreach ( GeneXus.Programs.wwpbaseobjects.SdtWWPGridStateCollection_Item AV15GridStateCollectionItem in AV12GridStateCollection.gxTpr_Items )
+         {
+            if ( StringUtil.StrCmp("<#Load#>"+AV15GridStateCollectionItem.gxTpr_Title, Ddo_managefilters_Activeeventkey) == 0 )
+            {
+               S212 ();
+               AV35Session.Set(AV83Pgmname+"GridState", AV15GridStateCollectionItem.gxTpr_Gridstate);
+               S122 ();
+               S132 ();
+            }
+         }
+      }
+      else if ( StringUtil.StrCmp(Ddo_managefilters_Activeeventkey, "<#Clean#>") == 0 )
+      {
+         S212 ();
+      }
+      GRID_nFirstRecordOnPage = 0;
+   }
+
+   /// <summary>
+   /// CLEANFILTERS: every filter and its date helpers back to their empty values.
+   /// </summary>
+   protected void S212( )
+   {
+      AV66LastLineOperator = 0;
+      AV67LastLine = 0;
+      AV39TFMailId = 0;
+      AV40TFMailId_To = 0;
+      AV41TFMailUID = "";
+      AV42TFMailUID_Sel = "";
+      AV43TFFrom = "";
+      AV44TFFrom_Sel = "";
+      AV45TFDateSent = DateTime.MinValue;
+      AV46TFDateSent_To = DateTime.MinValue;
+      AV49TFDateReceived = DateTime.MinValue;
+      AV50TFDateReceived_To = DateTime.MinValue;
+      AV53TFSubject = "";
+      AV54TFSubject_Sel = "";
+      S162 ();
+   }
+
    protected void S142( )
    {
       edtMailId_Visible = (((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV33ColumnsSelector.gxTpr_Columns.Item(1)).gxTpr_Isvisible ? 1 : 0);
@@ -575,6 +655,12 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       {
          WriteHtml("<p class=\"message\">"+HttpUtility.HtmlEncode(sMessage)+"</p>");
       }
+      WriteHtml("<form method=\"post\">"+HiddenFields("REFRESH")+Input("hidden", "_EventName", "DDO_MANAGEFILTERS.ONOPTIONCLICKED")+"Filtros ");
+      foreach ( GeneXus.Programs.wwpbaseobjects.SdtDVB_SDTDropDownOptionsData_Item AV16ManageFiltersItem in AV36ManageFiltersData )
+      {
+         WriteHtml(Button("DDO_MANAGEFILTERS_ActiveEventKey", AV16ManageFiltersItem.gxTpr_Eventkey, AV16ManageFiltersItem.gxTpr_Title, ""));
+      }
+      WriteHtml("</form>");
       for ( int i = 0 ; i < 6 ; i++ )
       {
          WriteHtml("<form id=\"DDO_"+GridOrderColumns[i]+"\" method=\"post\">"+HiddenFields("REFRESH")+sStyleString+Input("hidden", "DDO_GRID_SelectedColumn", GridOrderColumns[i])+"</form>");
@@ -586,9 +672,9 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       }
       WriteHtml("</select>"+Input("text", "vLASTLINE", ((0==AV67LastLine) ? "" : FieldText("AV67LastLine")))+Button("_EventName", "REFRESH", "Filtrar", "")+Button("_EventName", "'DOINSERT'", "Insertar", "")+Button("_EventName", "'DOUPDATE'", "Modificar", "")+Button("_EventName", "'DODELETE'", "Eliminar", "")+Button("_EventName", "'DOEXPORT'", "Exportar", "")+Button("_EventName", "'DOEXPORTREPORT'", "Exportar reporte", ""));
       WriteHtml("<table border=\"1\" data-sortedstatus=\""+Ddo_grid_Sortedstatus+"\"><tr>");
-      string[] sFrom = new string[] {((0==AV39TFMailId) ? "" : FieldText("AV39TFMailId")), AV41TFMailUID, AV43TFFrom, FieldText("AV45TFDateSent"), FieldText("AV49TFDateReceived"), AV53TFSubject};
-      string[] sTo = new string[] {((0==AV40TFMailId_To) ? "" : FieldText("AV40TFMailId_To")), null, null, FieldText("AV46TFDateSent_To"), FieldText("AV50TFDateReceived_To"), null};
-      string[] sSel = new string[] {null, AV42TFMailUID_Sel, AV44TFFrom_Sel, null, null, AV54TFSubject_Sel};
+      string[] sFrom = Ddo_grid_Filteredtext_set.Split('|');
+      string[] sTo = Ddo_grid_Filteredtextto_set.Split('|');
+      string[] sSel = Ddo_grid_Selectedvalue_set.Split('|');
       int[] nVisible = new int[] {edtMailId_Visible, edtMailUID_Visible, edtFrom_Visible, edtDateSent_Visible, edtDateReceived_Visible, edtSubject_Visible, edtavTieneadjuntos_Visible};
       int[] nColumn = new int[] {1, 0, 2, 3, 4, 5};
       for ( int i = 0 ; i < 7 ; i++ )
@@ -601,7 +687,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
          if ( i < 6 )
          {
             sPrefix = " form=\"DDO_"+GridOrderColumns[nColumn[i]]+"\"";
-            WriteHtml(((StringUtil.StrCmp(Ddo_grid_Sortedstatus, (nColumn[i]+1)+":ASC") == 0) ? " ▲" : ((StringUtil.StrCmp(Ddo_grid_Sortedstatus, (nColumn[i]+1)+":DSC") == 0) ? " ▼" : ""))+"<br>"+Input("text", "DDO_GRID_FilteredText_get", sFrom[i], sPrefix)+((sTo[i] != null) ? " Hasta "+Input("text", "DDO_GRID_FilteredTextTo_get", sTo[i], sPrefix) : " Valor "+Input("text", "DDO_GRID_SelectedValue_get", sSel[i], sPrefix)));
+            WriteHtml(((StringUtil.StrCmp(Ddo_grid_Sortedstatus, (nColumn[i]+1)+":ASC") == 0) ? " ▲" : ((StringUtil.StrCmp(Ddo_grid_Sortedstatus, (nColumn[i]+1)+":DSC") == 0) ? " ▼" : ""))+"<br>"+Input("text", "DDO_GRID_FilteredText_get", sFrom[i], sPrefix)+(((i == 0) || (i == 3) || (i == 4)) ? " Hasta "+Input("text", "DDO_GRID_FilteredTextTo_get", sTo[i], sPrefix) : " Valor "+Input("text", "DDO_GRID_SelectedValue_get", sSel[i], sPrefix)));
             WriteHtml(Button("DDO_GRID_ActiveEventKey", "<#Filter#>", "Filtrar", sPrefix)+Button("DDO_GRID_ActiveEventKey", "<#OrderASC#>", "▲", sPrefix)+Button("DDO_GRID_ActiveEventKey", "<#OrderDSC#>", "▼", sPrefix));
          }
          WriteHtml("</th>");
@@ -813,6 +899,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    private GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector AV33ColumnsSelector ;
    private GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector AV34ColumnsSelectorAux ;
    private GeneXus.Programs.wwpbaseobjects.SdtWWPTransactionContext AV8TrnContext ;
+   private GeneXus.Programs.wwpbaseobjects.SdtWWPGridStateCollection AV12GridStateCollection ;
 
 }
 }

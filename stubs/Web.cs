@@ -89,7 +89,7 @@ namespace GeneXus.Http
       bool Bind( string eventKey )
       {
          var values = new List<KeyValuePair<FieldInfo, string>>();
-         foreach ( var parm in Parms(events[eventKey], "iparms") )
+         foreach ( var parm in Parms(events.TryGetValue(eventKey, out string metadata) ? metadata : "", "iparms") )
          {
             string name = PostedName(parm);
             string value = cgiGet(name, null);

@@ -155,6 +155,29 @@ public class PageTests
    }
 
    [Fact]
+   public void SavedFilterSetComesBackAfterCleanAndInANewSession( )
+   {
+      Filter("From", "user1", "");
+      Sort("MailId", "<#OrderDSC#>");
+      var response = Post("DDO_MANAGEFILTERS.ONOPTIONCLICKED", "DDO_MANAGEFILTERS_ActiveEventKey", "<#Save#>");
+      string saveAs = response.Headers.Location.ToString();
+      Assert.EndsWith("wwpbaseobjects.savefilteras.aspx?MailWW", saveAs);
+      var form = new Dictionary<string, string> { { "_EventName", "ENTER" }, { "vFILTERNAME", " " } };
+      Assert.Contains("Ingrese el nombre", client.PostAsync(saveAs, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result);
+      form["vFILTERNAME"] = "Mios";
+      Assert.EndsWith("mailww.aspx", client.PostAsync(saveAs, new FormUrlEncodedContent(form)).Result.Headers.Location.ToString());
+      Get();
+      Post("DDO_MANAGEFILTERS.ONOPTIONCLICKED", "DDO_MANAGEFILTERS_ActiveEventKey", "<#Clean#>");
+      Assert.Equal("25,24,23,22,21,20,19,18,17,16", Ids());
+      client = NewClient();
+      Get();
+      Assert.Equal(1, Regex.Matches(page, "value=\"&lt;#Load#>Mios\"").Count);
+      Post("DDO_MANAGEFILTERS.ONOPTIONCLICKED", "DDO_MANAGEFILTERS_ActiveEventKey", "<#Load#>Mios");
+      Assert.Equal("25,21,17,13,9,5,1", Ids());
+      Assert.Contains("value=\"user1\" form=\"DDO_From\"", page);
+   }
+
+   [Fact]
    public void DateOutOfRangeGetsAMessage( )
    {
       Post("VALIDV_DDO_DATESENTAUXDATE", "vDDO_DATESENTAUXDATE", "31/02/26");

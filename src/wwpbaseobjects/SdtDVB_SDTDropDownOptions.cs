@@ -14,6 +14,9 @@ namespace GeneXus.Programs.wwpbaseobjects
       public SdtDVB_SDTDropDownOptionsData_Item( IGxContext context ) : base(context)
       {
       }
+
+      public string gxTpr_Title { get; set; } = "";
+      public string gxTpr_Eventkey { get; set; } = "";
    }
 
 }
