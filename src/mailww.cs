@@ -343,6 +343,49 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       AV36ManageFiltersData = GXt_objcol_SdtDVB_SDTDropDownOptionsData_Item4;
    }
 
+   protected void E18412( )
+   {
+      S222 ();
+      CallWebObject("mail.aspx?Mode=INS&MailId=0");
+      context.wjLocDisableFrm = 1;
+   }
+
+   protected void E11411( )
+   {
+      S232( "UPD");
+   }
+
+   protected void E12411( )
+   {
+      S232( "DLT");
+   }
+
+   /// <summary>
+   /// Goes to the transaction in the mode given for the selected row; with no row selected, a message.
+   /// </summary>
+   protected void S232( string sMode )
+   {
+      if ( 0 == A296MailId )
+      {
+         GX_msglist.addItem("Seleccione un mail");
+         return;
+      }
+      S222 ();
+      CallWebObject("mail.aspx?Mode="+sMode+"&MailId="+StringUtil.Trim( StringUtil.Str( (decimal)(A296MailId), 18, 0)));
+      context.wjLocDisableFrm = 1;
+   }
+
+   /// <summary>
+   /// The transaction context names this list as the caller to return to.
+   /// </summary>
+   protected void S222( )
+   {
+      AV8TrnContext = new GeneXus.Programs.wwpbaseobjects.SdtWWPTransactionContext(context);
+      AV8TrnContext.gxTpr_Callerobject = AV83Pgmname;
+      AV8TrnContext.gxTpr_Callerurl = "mailww.aspx";
+      AV35Session.Set("TrnContext", AV8TrnContext.ToXml(false, true, "WWPTransactionContext", "PortalCorredores"));
+   }
+
    /// <summary>
    /// Cleans, saves or loads a filter set. Save stores the grid state that Refresh saved, under the
    /// name given on wwpbaseobjects.savefilteras; load applies the chosen set's grid state.
@@ -650,11 +693,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    protected override void Render( )
    {
       sStyleString = Input("hidden", "_EventName", "DDO_GRID.ONOPTIONCLICKED");
-      WriteHtml("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>Mail</title></head><body><h1>Mail</h1>");
-      foreach ( string sMessage in GX_msglist )
-      {
-         WriteHtml("<p class=\"message\">"+HttpUtility.HtmlEncode(sMessage)+"</p>");
-      }
+      WriteHeader("Mail");
       WriteHtml("<form method=\"post\">"+HiddenFields("REFRESH")+Input("hidden", "_EventName", "DDO_MANAGEFILTERS.ONOPTIONCLICKED")+"Filtros ");
       foreach ( GeneXus.Programs.wwpbaseobjects.SdtDVB_SDTDropDownOptionsData_Item AV16ManageFiltersItem in AV36ManageFiltersData )
       {
@@ -671,7 +710,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
          WriteHtml("<option value=\""+i+"\""+((AV66LastLineOperator==i) ? " selected" : "")+">"+new string[] {">", "<", "="}[i]+"</option>");
       }
       WriteHtml("</select>"+Input("text", "vLASTLINE", ((0==AV67LastLine) ? "" : FieldText("AV67LastLine")))+Button("_EventName", "REFRESH", "Filtrar", "")+Button("_EventName", "'DOINSERT'", "Insertar", "")+Button("_EventName", "'DOUPDATE'", "Modificar", "")+Button("_EventName", "'DODELETE'", "Eliminar", "")+Button("_EventName", "'DOEXPORT'", "Exportar", "")+Button("_EventName", "'DOEXPORTREPORT'", "Exportar reporte", ""));
-      WriteHtml("<table border=\"1\" data-sortedstatus=\""+Ddo_grid_Sortedstatus+"\"><tr>");
+      WriteHtml("<table border=\"1\" data-sortedstatus=\""+Ddo_grid_Sortedstatus+"\"><tr><th></th>");
       string[] sFrom = Ddo_grid_Filteredtext_set.Split('|');
       string[] sTo = Ddo_grid_Filteredtextto_set.Split('|');
       string[] sSel = Ddo_grid_Selectedvalue_set.Split('|');
@@ -706,7 +745,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
          A296MailId = H00412_A296MailId[0];
          E23412 ();
          string[] sCell = new string[] {FieldText("A296MailId"), "<a href=\""+edtMailUID_Link+"\">"+HttpUtility.HtmlEncode(A297MailUID)+"</a>", HttpUtility.HtmlEncode(A298From), FieldText("A299DateSent"), FieldText("A300DateReceived"), HttpUtility.HtmlEncode(A301Subject), AV65TieneAdjuntos};
-         WriteHtml("<tr>");
+         WriteHtml("<tr><td>"+Input("radio", "MAILID", FieldText("A296MailId"))+Input("hidden", "MAILID_hsh", Hash("MAILID", FieldText("A296MailId")))+"</td>");
          for ( int i = 0 ; i < 7 ; i++ )
          {
             WriteHtml(((nVisible[i] != 0) ? "<td>"+sCell[i]+"</td>" : ""));

@@ -223,6 +223,6 @@ namespace GeneXus.Data.NTier.ADO
       void Set( int position, object value ) => command.Parameters.AddWithValue(names[position - 1], value);
       public void SetParameter( int position, long value ) => Set(position, value);
       public void SetParameter( int position, string value ) => Set(position, value);
-      public void SetParameterDatetime( int position, DateTime value ) => Set(position, value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
+      public void SetParameterDatetime( int position, DateTime value ) => Set(position, value == DateTime.MinValue ? (object)DBNull.Value : value.ToString("yyyy-MM-dd HH:mm:ss", CultureInfo.InvariantCulture));
    }
 }

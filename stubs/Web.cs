@@ -85,7 +85,8 @@ namespace GeneXus.Http
          return parm.TryGetValue("fld", out string fld) ? fld : parm.ContainsKey("ctrl") ? parm["ctrl"] + "_" + parm["prop"] : parm["av"];
       }
 
-      // Binds each iparm's posted value to its field; a changed hsh:true value is refused and nothing is bound.
+      // Binds each iparm's posted value to its field. A hsh:true value must come with one of the signatures
+      // the page sent out for it (a grid sends one a row); else it is refused and nothing is bound.
       bool Bind( string eventKey )
       {
          var values = new List<KeyValuePair<FieldInfo, string>>();
@@ -95,7 +96,7 @@ namespace GeneXus.Http
             string value = cgiGet(name, null);
             FieldInfo field = parm.ContainsKey("av") ? GetType().GetField(parm["av"], BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic) : null;
             if ( value == null || field == null ) continue;
-            if ( parm.ContainsKey("hsh") && cgiGet(name + "_hsh", "") != Hash(name, value) )
+            if ( parm.ContainsKey("hsh") && ! (HttpContext.Current.Request.Form.GetValues(name + "_hsh") ?? new string[0]).Contains(Hash(name, value)) )
             {
                GX_msglist.addItem("El valor de " + name + " fue modificado.");
                return false;
@@ -148,6 +149,15 @@ namespace GeneXus.Http
       {
          using ( var hmac = new HMACSHA256(key) )
             return BitConverter.ToString(hmac.ComputeHash(Encoding.UTF8.GetBytes(name + "=" + value))).Replace("-", "");
+      }
+
+      protected string GetPar( string name ) => HttpContext.Current.Request.QueryString[name] ?? "";
+
+      // The page's head, its title and the messages of this request.
+      protected void WriteHeader( string title )
+      {
+         WriteHtml("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>" + title + "</title></head><body><h1>" + title + "</h1>");
+         foreach ( string message in GX_msglist ) WriteHtml("<p class=\"message\">" + HttpUtility.HtmlEncode(message) + "</p>");
       }
 
       protected string cgiGet( string name, string empty = "" ) => HttpContext.Current.Request.Form[name] ?? empty;

@@ -40,11 +40,13 @@ public class PageTests
       return response;
    }
 
-   // Posts an event with the page's state (the hidden fields of its first form) and the given fields.
-   HttpResponseMessage Post( string eventKey, params string[] fields )
+   HttpResponseMessage Post( string eventKey, params string[] fields ) => PostTo("mailww.aspx", eventKey, fields);
+
+   // Posts an event with the values of the page's first form (its hidden and text fields) and the given fields.
+   HttpResponseMessage PostTo( string url, string eventKey, params string[] fields )
    {
       string form = Regex.Match(page, "<form.*?</form>", RegexOptions.Singleline).Value;
-      var values = Regex.Matches(form, "<input type=\"hidden\" name=\"([^\"]*)\" value=\"([^\"]*)\"").Cast<Match>()
+      var values = Regex.Matches(form, "<input type=\"(?:hidden|text)\" name=\"([^\"]*)\" value=\"([^\"]*)\"").Cast<Match>()
          .Where(m => m.Groups[1].Value != "_EventName" && m.Groups[1].Value != "DDO_GRID_SelectedColumn")
          .Select(m => new KeyValuePair<string, string>(m.Groups[1].Value, WebUtility.HtmlDecode(m.Groups[2].Value))).ToList();
       values.Add(new KeyValuePair<string, string>("_EventName", eventKey));
@@ -53,7 +55,7 @@ public class PageTests
          values.RemoveAll(v => v.Key == fields[i]);
          values.Add(new KeyValuePair<string, string>(fields[i], fields[i + 1]));
       }
-      var response = client.PostAsync("mailww.aspx", new FormUrlEncodedContent(values)).Result;
+      var response = client.PostAsync(url, new FormUrlEncodedContent(values)).Result;
       page = response.Content.ReadAsStringAsync().Result;
       return response;
    }
@@ -65,11 +67,11 @@ public class PageTests
               column.StartsWith("Date") || column == "MailId" ? "DDO_GRID_FilteredTextTo_get" : "DDO_GRID_SelectedValue_get", toOrSelected);
 
    string[][] Rows( ) => Regex.Matches(page, "<tr>(<td>.*?)</tr>").Cast<Match>()
-      .Select(m => Regex.Matches(m.Groups[1].Value, "<td>(.*?)</td>").Cast<Match>().Select(c => WebUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<.*?>", ""))).ToArray()).ToArray();
+      .Select(m => Regex.Matches(m.Groups[1].Value, "<td>(.*?)</td>").Cast<Match>().Skip(1).Select(c => WebUtility.HtmlDecode(Regex.Replace(c.Groups[1].Value, "<.*?>", ""))).ToArray()).ToArray();
 
    string Ids( ) => string.Join(",", Rows().Select(r => r[0]));
 
-   string Messages( ) => string.Join(" ", Regex.Matches(page, "<p class=\"message\">(.*?)</p>").Cast<Match>().Select(m => m.Groups[1].Value));
+   string Messages( ) => WebUtility.HtmlDecode(string.Join(" ", Regex.Matches(page, "<p class=\"message\">(.*?)</p>").Cast<Match>().Select(m => m.Groups[1].Value)));
 
    [Fact]
    public void ListsTheFirstPageAndPages( )
@@ -175,6 +177,39 @@ public class PageTests
       Post("DDO_MANAGEFILTERS.ONOPTIONCLICKED", "DDO_MANAGEFILTERS_ActiveEventKey", "<#Load#>Mios");
       Assert.Equal("25,21,17,13,9,5,1", Ids());
       Assert.Contains("value=\"user1\" form=\"DDO_From\"", page);
+   }
+
+   string Open( HttpResponseMessage redirect )
+   {
+      string url = redirect.Headers.Location.ToString();
+      page = client.GetStringAsync(url).Result;
+      return url;
+   }
+
+   string[] Selected( string id ) => new[] { "MAILID", id, "MAILID_hsh", Regex.Match(page, "value=\"" + id + "\"><input type=\"hidden\" name=\"MAILID_hsh\" value=\"(\\w+)\"").Groups[1].Value };
+
+   [Fact]
+   public void InsertsUpdatesAndDeletesAMail( )
+   {
+      string url = Open(Post("'DOINSERT'"));
+      Assert.EndsWith("mail.aspx?Mode=INS&MailId=0", url);
+      PostTo(url, "ENTER", "MAILUID", "nuevo", "FROM", "nuevo@x.com", "DATESENT", "31/13/26 10:00", "LASTLINE", "4");
+      Assert.Contains("no es válida", Messages());
+      Assert.EndsWith("mailww.aspx", PostTo(url, "ENTER", "MAILUID", "nuevo", "FROM", "nuevo@x.com", "DATESENT", "30/12/26 10:00", "LASTLINE", "4").Headers.Location.ToString());
+      Get();
+      Filter("From", "nuevo", "");
+      Assert.Equal(new[] { "26", "nuevo", "nuevo@x.com", "30/12/26 10:00", "", "", "Si" }, Rows().Single());
+      Post("'DOUPDATE'");
+      Assert.Contains("Seleccione un mail", Messages());
+      url = Open(Post("'DOUPDATE'", Selected("26")));
+      Assert.EndsWith("mail.aspx?Mode=UPD&MailId=26", url);
+      PostTo(url, "ENTER", "SUBJECT", "Cambiado");
+      Get();
+      Assert.Equal("Cambiado", Rows().Single()[5]);
+      url = Open(Post("'DODELETE'", Selected("26")));
+      PostTo(url, "ENTER");
+      Get();
+      Assert.Empty(Rows());
    }
 
    [Fact]

@@ -7,6 +7,9 @@ namespace GeneXus.Programs.wwpbaseobjects
       public SdtWWPTransactionContext( IGxContext context ) : base(context)
       {
       }
+
+      public string gxTpr_Callerobject { get; set; } = "";
+      public string gxTpr_Callerurl { get; set; } = "";
    }
 
 }

@@ -20,7 +20,8 @@ namespace GeneXus.Programs.wwpbaseobjects
 
       protected override void Render( )
       {
-         WriteHtml("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>No autorizado</title></head><body><h1>No autorizado</h1><p>No tiene permiso para acceder a esta página.</p></body></html>");
+         WriteHeader("No autorizado");
+         WriteHtml("<p>No tiene permiso para acceder a esta página.</p></body></html>");
       }
    }
 

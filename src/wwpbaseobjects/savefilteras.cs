@@ -54,11 +54,7 @@ namespace GeneXus.Programs.wwpbaseobjects
 
       protected override void Render( )
       {
-         WriteHtml("<!DOCTYPE html><html><head><meta charset=\"utf-8\"><title>Guardar filtro como</title></head><body><h1>Guardar filtro como</h1>");
-         foreach ( string sMessage in GX_msglist )
-         {
-            WriteHtml("<p class=\"message\">"+HttpUtility.HtmlEncode(sMessage)+"</p>");
-         }
+         WriteHeader("Guardar filtro como");
          WriteHtml("<form method=\"post\">Nombre "+Input("text", "vFILTERNAME", AV8FilterName)+"<button type=\"submit\" name=\"_EventName\" value=\"ENTER\">Guardar</button> <a href=\""+AV9Pgmname.ToLower()+".aspx\">Cancelar</a></form></body></html>");
       }
 
