@@ -160,6 +160,11 @@ namespace GeneXus.Programs
 			GXt_char2 = "";
 			AV8TrnContext = new GeneXus.Programs.wwpbaseobjects.SdtWWPTransactionContext(context);
 			AV12GridStateCollection = new GeneXus.Programs.wwpbaseobjects.SdtWWPGridStateCollection(context);
+			cmbavLastlineoperator = "";
+			edtMailUID_Link = "";
+			Innewwindow1_Target = "";
+			Innewwindow1_Height = "";
+			Innewwindow1_Width = "";
 			ucDdo_managefilters = new GXUserControl();
 			Ddo_managefilters_Caption = "";
 			lblFiltertextlastline_Jsonclick = "";

@@ -176,6 +176,19 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       }
    }
 
+   /// <summary>
+   /// The report opens in a new window: the Export report button posts to one, which then goes to the
+   /// target.
+   /// </summary>
+   protected void E20412( )
+   {
+      Innewwindow1_Target = "mailwwexportreport.aspx";
+      Innewwindow1_Height = "600";
+      Innewwindow1_Width = "800";
+      CallWebObject(Innewwindow1_Target);
+      context.wjLocDisableFrm = 1;
+   }
+
    protected void Validv_Ddo_datesentauxdate( )
    {
       AV47DDO_DateSentAuxDate = gxValidDate( "vDDO_DATESENTAUXDATE");
@@ -709,7 +722,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       {
          WriteHtml("<option value=\""+i+"\""+((AV66LastLineOperator==i) ? " selected" : "")+">"+new string[] {">", "<", "="}[i]+"</option>");
       }
-      WriteHtml("</select>"+Input("text", "vLASTLINE", ((0==AV67LastLine) ? "" : FieldText("AV67LastLine")))+Button("_EventName", "REFRESH", "Filtrar", "")+Button("_EventName", "'DOINSERT'", "Insertar", "")+Button("_EventName", "'DOUPDATE'", "Modificar", "")+Button("_EventName", "'DODELETE'", "Eliminar", "")+Button("_EventName", "'DOEXPORT'", "Exportar", "")+Button("_EventName", "'DOEXPORTREPORT'", "Exportar reporte", ""));
+      WriteHtml("</select>"+Input("text", "vLASTLINE", ((0==AV67LastLine) ? "" : FieldText("AV67LastLine")))+Button("_EventName", "REFRESH", "Filtrar", "")+Button("_EventName", "'DOINSERT'", "Insertar", "")+Button("_EventName", "'DOUPDATE'", "Modificar", "")+Button("_EventName", "'DODELETE'", "Eliminar", "")+Button("_EventName", "'DOEXPORT'", "Exportar", "")+Button("_EventName", "'DOEXPORTREPORT'", "Exportar reporte", " formtarget=\"_blank\""));
       WriteHtml("<table border=\"1\" data-sortedstatus=\""+Ddo_grid_Sortedstatus+"\"><tr><th></th>");
       string[] sFrom = Ddo_grid_Filteredtext_set.Split('|');
       string[] sTo = Ddo_grid_Filteredtextto_set.Split('|');

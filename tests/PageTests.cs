@@ -213,6 +213,21 @@ public class PageTests
    }
 
    [Fact]
+   public void ExportReportIsThePdfOfWhatTheGridShows( )
+   {
+      Filter("From", "user2", "");
+      Sort("MailId", "<#OrderDSC#>");
+      Post("DDO_GRIDCOLUMNSSELECTOR.ONCOLUMNSCHANGED", "DDO_GRIDCOLUMNSSELECTOR_ColumnsSelectorValues", "Id,From,Subject");
+      var response = Post("'DOEXPORTREPORT'");
+      Assert.EndsWith("mailwwexportreport.aspx", response.Headers.Location.ToString());
+      string file = Path.GetTempFileName();
+      File.WriteAllBytes(file, client.GetByteArrayAsync(response.Headers.Location).Result);
+      var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout " + file + " -") { RedirectStandardOutput = true, UseShellExecute = false });
+      string text = Regex.Replace(pdftotext.StandardOutput.ReadToEnd(), "\\s+", " ");
+      Assert.Contains("Mail From user2 Id From Subject 22 user2@x.com Asunto 22 18 user2@x.com Asunto 18 14 user2@x.com Asunto 14 10 user2@x.com Asunto 10 6 user2@x.com Asunto 6 2 user2@x.com Asunto 2", text);
+   }
+
+   [Fact]
    public void DateOutOfRangeGetsAMessage( )
    {
       Post("VALIDV_DDO_DATESENTAUXDATE", "vDDO_DATESENTAUXDATE", "31/02/26");
@@ -241,6 +256,7 @@ public class PageTests
          for ( int i = 0; i < 30 && (response = Get()).StatusCode != HttpStatusCode.Found; i++ ) Thread.Sleep(500);
          Assert.EndsWith("wwpbaseobjects.notauthorized.aspx?MailWW", response.Headers.Location.ToString());
          Assert.Contains("No autorizado", client.GetStringAsync(response.Headers.Location).Result);
+         Assert.Equal(HttpStatusCode.Found, client.GetAsync("mailwwexportreport.aspx").Result.StatusCode);
       }
       finally
       {
