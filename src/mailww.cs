@@ -59,6 +59,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    {
       S142 ();
       AV62GridPageCount = subGrid_fnc_Pagecount( );
+      GRID_nFirstRecordOnPage = Math.Min(GRID_nFirstRecordOnPage, (AV62GridPageCount-1)*subGrid_fnc_Recordsperpage( ));
       AV61GridCurrentPage = GRID_nFirstRecordOnPage/subGrid_fnc_Recordsperpage( )+1;
       S152 ();
       S192 ();
@@ -705,7 +706,6 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    /// </summary>
    protected override void Render( )
    {
-      sStyleString = Input("hidden", "_EventName", "DDO_GRID.ONOPTIONCLICKED");
       WriteHeader("Mail");
       WriteHtml("<form method=\"post\">"+HiddenFields("REFRESH")+Input("hidden", "_EventName", "DDO_MANAGEFILTERS.ONOPTIONCLICKED")+"Filtros ");
       foreach ( GeneXus.Programs.wwpbaseobjects.SdtDVB_SDTDropDownOptionsData_Item AV16ManageFiltersItem in AV36ManageFiltersData )
@@ -715,7 +715,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       WriteHtml("</form>");
       for ( int i = 0 ; i < 6 ; i++ )
       {
-         WriteHtml("<form id=\"DDO_"+GridOrderColumns[i]+"\" method=\"post\">"+HiddenFields("REFRESH")+sStyleString+Input("hidden", "DDO_GRID_SelectedColumn", GridOrderColumns[i])+"</form>");
+         WriteHtml("<form id=\"DDO_"+GridOrderColumns[i]+"\" method=\"post\">"+HiddenFields("REFRESH")+Input("hidden", "_EventName", "DDO_GRID.ONOPTIONCLICKED")+Input("hidden", "DDO_GRID_SelectedColumn", GridOrderColumns[i])+"</form>");
       }
       WriteHtml("<form method=\"post\">"+HiddenFields("REFRESH", "vLASTLINEOPERATOR", "vLASTLINE")+"Tiene adjuntos <select name=\"vLASTLINEOPERATOR\">");
       for ( int i = 0 ; i < 3 ; i++ )
@@ -738,9 +738,9 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
          WriteHtml("<th>"+HttpUtility.HtmlEncode(GridColumnTitles[i]));
          if ( i < 6 )
          {
-            sPrefix = " form=\"DDO_"+GridOrderColumns[nColumn[i]]+"\"";
-            WriteHtml(((StringUtil.StrCmp(Ddo_grid_Sortedstatus, (nColumn[i]+1)+":ASC") == 0) ? " ▲" : ((StringUtil.StrCmp(Ddo_grid_Sortedstatus, (nColumn[i]+1)+":DSC") == 0) ? " ▼" : ""))+"<br>"+Input("text", "DDO_GRID_FilteredText_get", sFrom[i], sPrefix)+(((i == 0) || (i == 3) || (i == 4)) ? " Hasta "+Input("text", "DDO_GRID_FilteredTextTo_get", sTo[i], sPrefix) : " Valor "+Input("text", "DDO_GRID_SelectedValue_get", sSel[i], sPrefix)));
-            WriteHtml(Button("DDO_GRID_ActiveEventKey", "<#Filter#>", "Filtrar", sPrefix)+Button("DDO_GRID_ActiveEventKey", "<#OrderASC#>", "▲", sPrefix)+Button("DDO_GRID_ActiveEventKey", "<#OrderDSC#>", "▼", sPrefix));
+            string sForm = " form=\"DDO_"+GridOrderColumns[nColumn[i]]+"\"";
+            WriteHtml(((StringUtil.StrCmp(Ddo_grid_Sortedstatus, (nColumn[i]+1)+":ASC") == 0) ? " ▲" : ((StringUtil.StrCmp(Ddo_grid_Sortedstatus, (nColumn[i]+1)+":DSC") == 0) ? " ▼" : ""))+"<br>"+Input("text", "DDO_GRID_FilteredText_get", sFrom[i], sForm)+(((i == 0) || (i == 3) || (i == 4)) ? " Hasta "+Input("text", "DDO_GRID_FilteredTextTo_get", sTo[i], sForm) : " Valor "+Input("text", "DDO_GRID_SelectedValue_get", sSel[i], sForm)));
+            WriteHtml(Button("DDO_GRID_ActiveEventKey", "<#Filter#>", "Filtrar", sForm)+Button("DDO_GRID_ActiveEventKey", "<#OrderASC#>", "▲", sForm)+Button("DDO_GRID_ActiveEventKey", "<#OrderDSC#>", "▼", sForm));
          }
          WriteHtml("</th>");
       }
