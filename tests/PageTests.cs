@@ -18,7 +18,7 @@ public class PageTests
    HttpClient client = NewClient();
    string page;
 
-   static HttpClient NewClient( ) => new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = new Uri(Url) };
+   static HttpClient NewClient( ) => new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = new Uri(Url), Timeout = TimeSpan.FromSeconds(10) };
 
    public PageTests( )
    {
@@ -244,6 +244,13 @@ public class PageTests
       Assert.Equal("1,2,3,4,5,6,7,8,9,10", Ids());
    }
 
+   // The application restarts when web.config changes; a request caught in the restart may not be answered.
+   HttpResponseMessage TryGet( )
+   {
+      try { return Get(); }
+      catch ( AggregateException ) { return null; }
+   }
+
    [Fact]
    public void RefusedPermissionGoesToTheNotAuthorizedPage( )
    {
@@ -253,7 +260,7 @@ public class PageTests
       {
          File.WriteAllText(config, text.Replace("value=\"WWMail\"", "value=\"WWOther\""));
          HttpResponseMessage response = null;
-         for ( int i = 0; i < 30 && (response = Get()).StatusCode != HttpStatusCode.Found; i++ ) Thread.Sleep(500);
+         for ( int i = 0; i < 30 && (response = TryGet())?.StatusCode != HttpStatusCode.Found; i++ ) Thread.Sleep(500);
          Assert.EndsWith("wwpbaseobjects.notauthorized.aspx?MailWW", response.Headers.Location.ToString());
          Assert.Contains("No autorizado", client.GetStringAsync(response.Headers.Location).Result);
          Assert.Equal(HttpStatusCode.Found, client.GetAsync("mailwwexportreport.aspx").Result.StatusCode);
@@ -261,7 +268,7 @@ public class PageTests
       finally
       {
          File.WriteAllText(config, text);
-         for ( int i = 0; i < 30 && Get().StatusCode != HttpStatusCode.OK; i++ ) Thread.Sleep(500);
+         for ( int i = 0; i < 30 && TryGet()?.StatusCode != HttpStatusCode.OK; i++ ) Thread.Sleep(500);
       }
    }
 }
