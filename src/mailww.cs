@@ -492,8 +492,9 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       gxAddFilterValue( "TFDATERECEIVED", context.localUtil.TToC( AV49TFDateReceived, 8, 5, 0, 3, "/", ":", " "), context.localUtil.TToC( AV50TFDateReceived_To, 8, 5, 0, 3, "/", ":", " "), 0);
       gxAddFilterValue( "TFSUBJECT", AV53TFSubject, "", 0);
       gxAddFilterValue( "TFSUBJECT_SEL", AV54TFSubject_Sel, "", 0);
-      AV35Session.Set(AV83Pgmname+"GridState", AV10GridState.ToXml(false, true, "WWPGridState", "PortalCorredores"));
-      new GeneXus.Programs.wwpbaseobjects.savegridstate(context ).execute(  AV83Pgmname+"GridState", AV10GridState.ToXml(false, true, "WWPGridState", "PortalCorredores")) ;
+      GXt_char6 = AV10GridState.ToXml(false, true, "WWPGridState", "PortalCorredores");
+      AV35Session.Set(AV83Pgmname+"GridState", GXt_char6);
+      new GeneXus.Programs.wwpbaseobjects.savegridstate(context ).execute(  AV83Pgmname+"GridState", GXt_char6) ;
    }
 
    /// <summary>
@@ -707,7 +708,8 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    protected override void Render( )
    {
       WriteHeader("Mail");
-      WriteHtml("<form method=\"post\">"+HiddenFields("REFRESH")+Input("hidden", "_EventName", "DDO_MANAGEFILTERS.ONOPTIONCLICKED")+"Filtros ");
+      string sHiddenState = HiddenFields("REFRESH");
+      WriteHtml("<form method=\"post\">"+sHiddenState+Input("hidden", "_EventName", "DDO_MANAGEFILTERS.ONOPTIONCLICKED")+"Filtros ");
       foreach ( GeneXus.Programs.wwpbaseobjects.SdtDVB_SDTDropDownOptionsData_Item AV16ManageFiltersItem in AV36ManageFiltersData )
       {
          WriteHtml(Button("DDO_MANAGEFILTERS_ActiveEventKey", AV16ManageFiltersItem.gxTpr_Eventkey, AV16ManageFiltersItem.gxTpr_Title, ""));
@@ -715,7 +717,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       WriteHtml("</form>");
       for ( int i = 0 ; i < 6 ; i++ )
       {
-         WriteHtml("<form id=\"DDO_"+GridOrderColumns[i]+"\" method=\"post\">"+HiddenFields("REFRESH")+Input("hidden", "_EventName", "DDO_GRID.ONOPTIONCLICKED")+Input("hidden", "DDO_GRID_SelectedColumn", GridOrderColumns[i])+"</form>");
+         WriteHtml("<form id=\"DDO_"+GridOrderColumns[i]+"\" method=\"post\">"+sHiddenState+Input("hidden", "_EventName", "DDO_GRID.ONOPTIONCLICKED")+Input("hidden", "DDO_GRID_SelectedColumn", GridOrderColumns[i])+"</form>");
       }
       WriteHtml("<form method=\"post\">"+HiddenFields("REFRESH", "vLASTLINEOPERATOR", "vLASTLINE")+"Tiene adjuntos <select name=\"vLASTLINEOPERATOR\">");
       for ( int i = 0 ; i < 3 ; i++ )
@@ -767,13 +769,13 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
          pr_default.readNext(0);
       }
       pr_default.close(0);
-      WriteHtml("</table></form><form method=\"post\">"+HiddenFields("REFRESH")+Input("hidden", "_EventName", "GRIDPAGINATIONBAR.CHANGEPAGE")+"Página "+AV61GridCurrentPage+" de "+AV62GridPageCount+" "+Button("GRIDPAGINATIONBAR_SelectedPage", "First", "«", "")+Button("GRIDPAGINATIONBAR_SelectedPage", "Previous", "‹", ""));
+      WriteHtml("</table></form><form method=\"post\">"+sHiddenState+Input("hidden", "_EventName", "GRIDPAGINATIONBAR.CHANGEPAGE")+"Página "+AV61GridCurrentPage+" de "+AV62GridPageCount+" "+Button("GRIDPAGINATIONBAR_SelectedPage", "First", "«", "")+Button("GRIDPAGINATIONBAR_SelectedPage", "Previous", "‹", ""));
       for ( long i = 1 ; i <= AV62GridPageCount ; i++ )
       {
          WriteHtml(Button("GRIDPAGINATIONBAR_SelectedPage", i.ToString(), i.ToString(), ""));
       }
-      WriteHtml(Button("GRIDPAGINATIONBAR_SelectedPage", "Next", "›", "")+Button("GRIDPAGINATIONBAR_SelectedPage", "Last", "»", "")+"</form><form method=\"post\">"+HiddenFields("REFRESH")+Input("hidden", "_EventName", "GRIDPAGINATIONBAR.CHANGEROWSPERPAGE")+"Filas por página "+Input("number", "GRIDPAGINATIONBAR_RowsPerPageSelectedValue", subGrid_fnc_Recordsperpage( ).ToString())+Button("", "", "Aplicar", "")+"</form>");
-      WriteHtml("<details><summary>Editar columnas</summary><form method=\"post\">"+HiddenFields("REFRESH")+Input("hidden", "_EventName", "DDO_GRIDCOLUMNSSELECTOR.ONCOLUMNSCHANGED"));
+      WriteHtml(Button("GRIDPAGINATIONBAR_SelectedPage", "Next", "›", "")+Button("GRIDPAGINATIONBAR_SelectedPage", "Last", "»", "")+"</form><form method=\"post\">"+sHiddenState+Input("hidden", "_EventName", "GRIDPAGINATIONBAR.CHANGEROWSPERPAGE")+"Filas por página "+Input("number", "GRIDPAGINATIONBAR_RowsPerPageSelectedValue", subGrid_fnc_Recordsperpage( ).ToString())+Button("", "", "Aplicar", "")+"</form>");
+      WriteHtml("<details><summary>Editar columnas</summary><form method=\"post\">"+sHiddenState+Input("hidden", "_EventName", "DDO_GRIDCOLUMNSSELECTOR.ONCOLUMNSCHANGED"));
       foreach ( GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column AV58Column in AV33ColumnsSelector.gxTpr_Columns )
       {
          WriteHtml("<label>"+Input("checkbox", "DDO_GRIDCOLUMNSSELECTOR_ColumnsSelectorValues", AV58Column.gxTpr_Columnname, (AV58Column.gxTpr_Isvisible ? " checked" : ""))+HttpUtility.HtmlEncode(AV58Column.gxTpr_Columnname)+"</label> ");

@@ -114,7 +114,7 @@ namespace GeneXus.Programs
          AV37ColumnsSelectorXML = AV30Session.Get("MailWWColumnsSelector");
          if ( StringUtil.StrCmp(AV37ColumnsSelectorXML, "") == 0 )
          {
-            foreach ( string sColumnName in new string[] {"Id", "UID", "From", "Sent", "Received", "Subject", "Tiene adjuntos"} )
+            foreach ( string sColumnName in ColumnTitles )
             {
                new GeneXus.Programs.wwpbaseobjects.wwp_columnsselector_add(context ).execute( ref  AV34ColumnsSelector, sColumnName, true) ;
             }
@@ -129,7 +129,7 @@ namespace GeneXus.Programs
          {
             AV34ColumnsSelector.FromXml(AV37ColumnsSelectorXML, null, "WWPColumnsSelector", "PortalCorredores");
          }
-         S191( new string[] {"Id", "UID", "From", "Sent", "Received", "Subject", "Tiene adjuntos"}, true);
+         S191( ColumnTitles, true);
       }
 
       /// <summary>
@@ -305,6 +305,7 @@ namespace GeneXus.Programs
          context.Gx_err = 0;
       }
 
+      private static readonly string[] ColumnTitles = new string[] {"Id", "UID", "From", "Sent", "Received", "Subject", "Tiene adjuntos"};
       private static readonly int[] ColumnWidths = new int[] {30, 60, 110, 70, 70, 150, 60};
       private short AV64LastLineOperator ;
       private short AV16OrderedBy ;
