@@ -21,9 +21,9 @@ namespace GeneXus.Programs
 
       public override void InitializeDynEvents( )
       {
-         setEventMetadata("ENTER","{handler:'E11',iparms:[{av:'Gx_mode',fld:'vMODE',pic:'@!',hsh:true},{av:'A296MailId',fld:'MAILID',pic:'ZZZZZZZZZZZZZZZZZ9',hsh:true},{av:'A297MailUID',fld:'MAILUID',pic:''},{av:'A298From',fld:'FROM',pic:''},{av:'A299DateSent',fld:'DATESENT',pic:'99/99/99 99:99'},{av:'A300DateReceived',fld:'DATERECEIVED',pic:'99/99/99 99:99'},{av:'A301Subject',fld:'SUBJECT',pic:''},{av:'A308LastLine',fld:'LASTLINE',pic:'ZZZZZZZZZZZZZZZZZ9'}]");
+         setEventMetadata("ENTER","{handler:'E11012',iparms:[{av:'Gx_mode',fld:'vMODE',pic:'@!',hsh:true},{av:'A296MailId',fld:'MAILID',pic:'ZZZZZZZZZZZZZZZZZ9',hsh:true},{av:'A297MailUID',fld:'MAILUID',pic:''},{av:'A298From',fld:'FROM',pic:''},{av:'A299DateSent',fld:'DATESENT',pic:'99/99/99 99:99'},{av:'A300DateReceived',fld:'DATERECEIVED',pic:'99/99/99 99:99'},{av:'A301Subject',fld:'SUBJECT',pic:''},{av:'A308LastLine',fld:'LASTLINE',pic:'ZZZZZZZZZZZZZZZZZ9'}]");
          setEventMetadata("ENTER",",oparms:[]}");
-         setEventMetadata("CANCEL","{handler:'E12',iparms:[]");
+         setEventMetadata("CANCEL","{handler:'E12012',iparms:[]");
          setEventMetadata("CANCEL",",oparms:[]}");
       }
 
@@ -66,7 +66,7 @@ namespace GeneXus.Programs
       /// <summary>
       /// Confirm: writes the mail as the mode says, unless a date is not valid.
       /// </summary>
-      protected void E11( )
+      protected void E11012( )
       {
          if ( ! gxValidDate( "DATESENT") | ! gxValidDate( "DATERECEIVED") )
          {
@@ -87,10 +87,10 @@ namespace GeneXus.Programs
             /* Using cursor T00015 */
             pr_default.execute(3, new Object[] {A296MailId});
          }
-         E12 ();
+         E12012 ();
       }
 
-      protected void E12( )
+      protected void E12012( )
       {
          CallWebObject(( StringUtil.StrCmp(AV8TrnContext.gxTpr_Callerurl, "") == 0 ) ? "mailww.aspx" : AV8TrnContext.gxTpr_Callerurl);
          context.wjLocDisableFrm = 1;
@@ -104,6 +104,14 @@ namespace GeneXus.Programs
             return false ;
          }
          return true ;
+      }
+
+      public override void cleanup( )
+      {
+         if ( IsMain )
+         {
+            context.CloseConnections();
+         }
       }
 
       protected override void Render( )

@@ -57,6 +57,11 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
 
    protected void Refresh( )
    {
+      /* A changed LastLine value or operator starts the grid from the first page */
+      if ( ( NumberUtil.Val( cgiGet( "GXH_vLASTLINEOPERATOR", FieldText("AV66LastLineOperator")), ".") != AV66LastLineOperator ) || ( NumberUtil.Val( cgiGet( "GXH_vLASTLINE", FieldText("AV67LastLine")), ".") != AV67LastLine ) )
+      {
+         GRID_nFirstRecordOnPage = 0;
+      }
       S142 ();
       AV62GridPageCount = subGrid_fnc_Pagecount( );
       GRID_nFirstRecordOnPage = Math.Min(GRID_nFirstRecordOnPage, (AV62GridPageCount-1)*subGrid_fnc_Recordsperpage( ));
@@ -708,7 +713,8 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    protected override void Render( )
    {
       WriteHeader("Mail");
-      string sHiddenState = HiddenFields("REFRESH");
+      string sOldLastLine = Input("hidden", "GXH_vLASTLINEOPERATOR", FieldText("AV66LastLineOperator"))+Input("hidden", "GXH_vLASTLINE", FieldText("AV67LastLine"));
+      string sHiddenState = HiddenFields("REFRESH")+sOldLastLine;
       WriteHtml("<form method=\"post\">"+sHiddenState+Input("hidden", "_EventName", "DDO_MANAGEFILTERS.ONOPTIONCLICKED")+"Filtros ");
       foreach ( GeneXus.Programs.wwpbaseobjects.SdtDVB_SDTDropDownOptionsData_Item AV16ManageFiltersItem in AV36ManageFiltersData )
       {
@@ -719,7 +725,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       {
          WriteHtml("<form id=\"DDO_"+GridOrderColumns[i]+"\" method=\"post\">"+sHiddenState+Input("hidden", "_EventName", "DDO_GRID.ONOPTIONCLICKED")+Input("hidden", "DDO_GRID_SelectedColumn", GridOrderColumns[i])+"</form>");
       }
-      WriteHtml("<form method=\"post\">"+HiddenFields("REFRESH", "vLASTLINEOPERATOR", "vLASTLINE")+"Tiene adjuntos <select name=\"vLASTLINEOPERATOR\">");
+      WriteHtml("<form method=\"post\">"+HiddenFields("REFRESH", "vLASTLINEOPERATOR", "vLASTLINE")+sOldLastLine+"Tiene adjuntos <select name=\"vLASTLINEOPERATOR\">");
       for ( int i = 0 ; i < 3 ; i++ )
       {
          WriteHtml("<option value=\""+i+"\""+((AV66LastLineOperator==i) ? " selected" : "")+">"+new string[] {">", "<", "="}[i]+"</option>");

@@ -1,5 +1,4 @@
 using System;
-using System.Linq;
 using GeneXus.Application;
 using GeneXus.Data;
 using GeneXus.Data.NTier;
@@ -75,7 +74,14 @@ namespace GeneXus.Programs
          base.setParameters(0, stmt, parms);
          if ( cursor == 0 )
          {
-            short gxi = (short)(parms.Take(15).Count(f => (short)f == 0));
+            short gxi = 0;
+            for ( int i = 0 ; i < 15 ; i++ )
+            {
+               if ( ((short)parms[i]) == 0 )
+               {
+                  gxi = (short)(gxi + 1);
+               }
+            }
             stmt.SetParameter(gxi+1, (long)parms[30]);
             stmt.SetParameter(gxi+2, (long)parms[31]);
          }

@@ -209,42 +209,49 @@ namespace GeneXus.Programs
          AV17OrderedDsc = AV32GridState.gxTpr_Ordereddsc;
          foreach ( GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_FilterValue AV33GridStateFilterValue in AV32GridState.gxTpr_Filtervalues )
          {
-            switch ( AV33GridStateFilterValue.gxTpr_Name )
+            if ( StringUtil.StrCmp(AV33GridStateFilterValue.gxTpr_Name, "LASTLINE") == 0 )
             {
-               case "LASTLINE" :
-                  AV65LastLine = (long)(NumberUtil.Val( AV33GridStateFilterValue.gxTpr_Value, "."));
-                  AV64LastLineOperator = AV33GridStateFilterValue.gxTpr_Operator;
-                  break;
-               case "TFMAILID" :
-                  AV45TFMailId = (long)(NumberUtil.Val( AV33GridStateFilterValue.gxTpr_Value, "."));
-                  AV46TFMailId_To = (long)(NumberUtil.Val( AV33GridStateFilterValue.gxTpr_Valueto, "."));
-                  break;
-               case "TFMAILUID" :
-                  AV47TFMailUID = AV33GridStateFilterValue.gxTpr_Value;
-                  break;
-               case "TFMAILUID_SEL" :
-                  AV48TFMailUID_Sel = AV33GridStateFilterValue.gxTpr_Value;
-                  break;
-               case "TFFROM" :
-                  AV49TFFrom = AV33GridStateFilterValue.gxTpr_Value;
-                  break;
-               case "TFFROM_SEL" :
-                  AV50TFFrom_Sel = AV33GridStateFilterValue.gxTpr_Value;
-                  break;
-               case "TFDATESENT" :
-                  AV51TFDateSent = context.localUtil.CToT( AV33GridStateFilterValue.gxTpr_Value, 2);
-                  AV52TFDateSent_To = context.localUtil.CToT( AV33GridStateFilterValue.gxTpr_Valueto, 2);
-                  break;
-               case "TFDATERECEIVED" :
-                  AV53TFDateReceived = context.localUtil.CToT( AV33GridStateFilterValue.gxTpr_Value, 2);
-                  AV54TFDateReceived_To = context.localUtil.CToT( AV33GridStateFilterValue.gxTpr_Valueto, 2);
-                  break;
-               case "TFSUBJECT" :
-                  AV55TFSubject = AV33GridStateFilterValue.gxTpr_Value;
-                  break;
-               case "TFSUBJECT_SEL" :
-                  AV56TFSubject_Sel = AV33GridStateFilterValue.gxTpr_Value;
-                  break;
+               AV65LastLine = (long)(NumberUtil.Val( AV33GridStateFilterValue.gxTpr_Value, "."));
+               AV64LastLineOperator = AV33GridStateFilterValue.gxTpr_Operator;
+            }
+            else if ( StringUtil.StrCmp(AV33GridStateFilterValue.gxTpr_Name, "TFMAILID") == 0 )
+            {
+               AV45TFMailId = (long)(NumberUtil.Val( AV33GridStateFilterValue.gxTpr_Value, "."));
+               AV46TFMailId_To = (long)(NumberUtil.Val( AV33GridStateFilterValue.gxTpr_Valueto, "."));
+            }
+            else if ( StringUtil.StrCmp(AV33GridStateFilterValue.gxTpr_Name, "TFMAILUID") == 0 )
+            {
+               AV47TFMailUID = AV33GridStateFilterValue.gxTpr_Value;
+            }
+            else if ( StringUtil.StrCmp(AV33GridStateFilterValue.gxTpr_Name, "TFMAILUID_SEL") == 0 )
+            {
+               AV48TFMailUID_Sel = AV33GridStateFilterValue.gxTpr_Value;
+            }
+            else if ( StringUtil.StrCmp(AV33GridStateFilterValue.gxTpr_Name, "TFFROM") == 0 )
+            {
+               AV49TFFrom = AV33GridStateFilterValue.gxTpr_Value;
+            }
+            else if ( StringUtil.StrCmp(AV33GridStateFilterValue.gxTpr_Name, "TFFROM_SEL") == 0 )
+            {
+               AV50TFFrom_Sel = AV33GridStateFilterValue.gxTpr_Value;
+            }
+            else if ( StringUtil.StrCmp(AV33GridStateFilterValue.gxTpr_Name, "TFDATESENT") == 0 )
+            {
+               AV51TFDateSent = context.localUtil.CToT( AV33GridStateFilterValue.gxTpr_Value, 2);
+               AV52TFDateSent_To = context.localUtil.CToT( AV33GridStateFilterValue.gxTpr_Valueto, 2);
+            }
+            else if ( StringUtil.StrCmp(AV33GridStateFilterValue.gxTpr_Name, "TFDATERECEIVED") == 0 )
+            {
+               AV53TFDateReceived = context.localUtil.CToT( AV33GridStateFilterValue.gxTpr_Value, 2);
+               AV54TFDateReceived_To = context.localUtil.CToT( AV33GridStateFilterValue.gxTpr_Valueto, 2);
+            }
+            else if ( StringUtil.StrCmp(AV33GridStateFilterValue.gxTpr_Name, "TFSUBJECT") == 0 )
+            {
+               AV55TFSubject = AV33GridStateFilterValue.gxTpr_Value;
+            }
+            else if ( StringUtil.StrCmp(AV33GridStateFilterValue.gxTpr_Name, "TFSUBJECT_SEL") == 0 )
+            {
+               AV56TFSubject_Sel = AV33GridStateFilterValue.gxTpr_Value;
             }
          }
       }

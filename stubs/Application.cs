@@ -85,9 +85,11 @@ namespace GeneXus.Application
    public class LocalUtil
    {
       static readonly string[] formats = { "dd/MM/yy HH:mm", "dd/MM/yyyy HH:mm", "dd/MM/yy HH:mm:ss", "dd/MM/yyyy HH:mm:ss", "dd/MM/yy", "dd/MM/yyyy" };
+      // Two-digit years 00 to 39 are read as 20xx, 40 to 99 as 19xx.
+      static readonly DateTimeFormatInfo century = new DateTimeFormatInfo { Calendar = new GregorianCalendar { TwoDigitYearMax = 2039 } };
       public DateTime CToT( string value, int dateFormat )
       {
-         return DateTime.TryParseExact(StringUtil.Trim(value), formats, CultureInfo.InvariantCulture, DateTimeStyles.None, out DateTime d) ? d : DateTime.MinValue;
+         return DateTime.TryParseExact(StringUtil.Trim(value), formats, century, DateTimeStyles.None, out DateTime d) ? d : DateTime.MinValue;
       }
       public string TToC( DateTime value, int dateLength, int timeLength, int ampm, int dateFormat, string dateSeparator, string timeSeparator, string separator )
       {

@@ -78,11 +78,12 @@ namespace GeneXus.Office
       public DateTime Date
       {
          set {
-            cell.Value = value;
+            cell.Value = (value == DateTime.MinValue) ? Blank.Value : (XLCellValue)value;
             cell.Style.DateFormat.Format = document.dateFormat;
          }
       }
       public int Bold { set => cell.Style.Font.Bold = value != 0; }
-      public int Color { set => cell.Style.Font.FontColor = XLColor.FromIndex(value); }
+      // Excel's colour index n (1 to 56) stands at n+7 in ClosedXML's indexed palette.
+      public int Color { set => cell.Style.Font.FontColor = XLColor.FromIndex(value + 7); }
    }
 }

@@ -10,6 +10,8 @@ using Xunit;
 
 public class ExportTests
 {
+   static System.Drawing.Color headerColor;
+
    public ExportTests( )
    {
       Db.Create(
@@ -51,6 +53,7 @@ public class ExportTests
       {
          File.Delete(path);
          var sheet = book.Worksheet(1);
+         headerColor = sheet.CellsUsed(c => c.GetString() == "UID").First().Style.Font.FontColor.Color;
          return Enumerable.Range(1, sheet.LastRowUsed().RowNumber()).Select(r => string.Join("|", sheet.Row(r).Cells(1, 7).Select(c => c.GetFormattedString())).TrimEnd('|')).ToArray();
       }
    }
@@ -60,16 +63,18 @@ public class ExportTests
    [Fact]
    public void ExportWritesFiltersHeaderAndMatchingRowsInOrder( )
    {
-      string[] rows = Export(GridState(4, true, "LASTLINE|5||1", "TFMAILID|1|4", "TFFROM|ana"), "Received");
+      string[] rows = Export(GridState(4, true, "LASTLINE|5||1", "TFMAILID|1|4", "TFFROM|ana", "TFDATESENT|01/01/26 00:00"), "Received");
       Assert.Equal(new[] {
          "Tiene adjuntos (<)|5",
          "Id|1|Hasta|4",
          "From|ana",
+         "Sent|01/01/26 00:00|Hasta",
          "",
          "Id|UID|From|Sent|Subject|Tiene adjuntos",
          "4|u4|ana@z|04/01/26 12:15|=SUM(A1)|Si",
          "2|u2|ana@y|03/01/26 09:00|Factura|No",
          "1|u1|ana@x|01/01/26 10:00|Hola|Si" }, rows);
+      Assert.Equal(System.Drawing.Color.Navy.ToArgb(), headerColor.ToArgb());
    }
 
    [Fact]

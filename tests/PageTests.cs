@@ -105,6 +105,10 @@ public class PageTests
    [Fact]
    public void FiltersByTextSelectedValueRangeAndLastLine( )
    {
+      Post("GRIDPAGINATIONBAR.CHANGEPAGE", "GRIDPAGINATIONBAR_SelectedPage", "Next");
+      Post("REFRESH", "vLASTLINEOPERATOR", "1", "vLASTLINE", "2");
+      Assert.Equal("1,3,4,6,7,9,10,12,13,15", Ids());
+      Post("REFRESH", "vLASTLINE", "0");
       Filter("From", "user1", "");
       Assert.Equal("1,5,9,13,17,21,25", Ids());
       Filter("Subject", "Asunto 1", "Asunto 5");
@@ -159,8 +163,7 @@ public class PageTests
    [Fact]
    public void SavedFilterSetComesBackAfterCleanAndInANewSession( )
    {
-      Filter("From", "user1", "");
-      Sort("MailId", "<#OrderDSC#>");
+      Filter("From", "user2", "");
       var response = Post("DDO_MANAGEFILTERS.ONOPTIONCLICKED", "DDO_MANAGEFILTERS_ActiveEventKey", "<#Save#>");
       string saveAs = response.Headers.Location.ToString();
       Assert.EndsWith("wwpbaseobjects.savefilteras.aspx?MailWW", saveAs);
@@ -168,6 +171,11 @@ public class PageTests
       Assert.Contains("Ingrese el nombre", client.PostAsync(saveAs, new FormUrlEncodedContent(form)).Result.Content.ReadAsStringAsync().Result);
       form["vFILTERNAME"] = "Mios";
       Assert.EndsWith("mailww.aspx", client.PostAsync(saveAs, new FormUrlEncodedContent(form)).Result.Headers.Location.ToString());
+      Get();
+      Filter("From", "user1", "");
+      Sort("MailId", "<#OrderDSC#>");
+      Post("DDO_MANAGEFILTERS.ONOPTIONCLICKED", "DDO_MANAGEFILTERS_ActiveEventKey", "<#Save#>");
+      client.PostAsync(saveAs, new FormUrlEncodedContent(form)).Wait();
       Get();
       Post("DDO_MANAGEFILTERS.ONOPTIONCLICKED", "DDO_MANAGEFILTERS_ActiveEventKey", "<#Clean#>");
       Assert.Equal("25,24,23,22,21,20,19,18,17,16", Ids());
@@ -195,10 +203,10 @@ public class PageTests
       Assert.EndsWith("mail.aspx?Mode=INS&MailId=0", url);
       PostTo(url, "ENTER", "MAILUID", "nuevo", "FROM", "nuevo@x.com", "DATESENT", "31/13/26 10:00", "LASTLINE", "4");
       Assert.Contains("no es válida", Messages());
-      Assert.EndsWith("mailww.aspx", PostTo(url, "ENTER", "MAILUID", "nuevo", "FROM", "nuevo@x.com", "DATESENT", "30/12/26 10:00", "LASTLINE", "4").Headers.Location.ToString());
+      Assert.EndsWith("mailww.aspx", PostTo(url, "ENTER", "MAILUID", "nuevo", "FROM", "nuevo@x.com", "DATESENT", "01/01/35 10:00", "LASTLINE", "4").Headers.Location.ToString());
       Get();
       Filter("From", "nuevo", "");
-      Assert.Equal(new[] { "26", "nuevo", "nuevo@x.com", "30/12/26 10:00", "", "", "Si" }, Rows().Single());
+      Assert.Equal(new[] { "26", "nuevo", "nuevo@x.com", "01/01/35 10:00", "", "", "Si" }, Rows().Single());
       Post("'DOUPDATE'");
       Assert.Contains("Seleccione un mail", Messages());
       url = Open(Post("'DOUPDATE'", Selected("26")));
@@ -206,6 +214,9 @@ public class PageTests
       PostTo(url, "ENTER", "SUBJECT", "Cambiado");
       Get();
       Assert.Equal("Cambiado", Rows().Single()[5]);
+      Filter("DateSent", "", "31/12/99 00:00");
+      Assert.Empty(Rows());
+      Filter("DateSent", "", "");
       url = Open(Post("'DODELETE'", Selected("26")));
       PostTo(url, "ENTER");
       Get();

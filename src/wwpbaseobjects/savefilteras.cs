@@ -27,7 +27,7 @@ namespace GeneXus.Programs.wwpbaseobjects
 
       public override void InitializeDynEvents( )
       {
-         setEventMetadata("ENTER","{handler:'E11',iparms:[{av:'AV8FilterName',fld:'vFILTERNAME',pic:''}]");
+         setEventMetadata("ENTER","{handler:'E11022',iparms:[{av:'AV8FilterName',fld:'vFILTERNAME',pic:''}]");
          setEventMetadata("ENTER",",oparms:[]}");
       }
 
@@ -36,7 +36,7 @@ namespace GeneXus.Programs.wwpbaseobjects
          AV9Pgmname = Regex.Replace(HttpContext.Current.Request.Url.Query, "\\W", "");
       }
 
-      protected void E11( )
+      protected void E11022( )
       {
          if ( String.IsNullOrEmpty(StringUtil.Trim( AV8FilterName)) )
          {
@@ -44,12 +44,31 @@ namespace GeneXus.Programs.wwpbaseobjects
             return;
          }
          AV10GridStateCollection.FromXml(new loadgridstate(context).executeUdp(  AV9Pgmname+"Filters"), null, "WWPGridStateCollection", "PortalCorredores");
-         AV11Item = new SdtWWPGridStateCollection_Item(context);
-         AV11Item.gxTpr_Title = StringUtil.Trim( AV8FilterName);
+         AV11Item = null;
+         foreach ( SdtWWPGridStateCollection_Item AV12Item in AV10GridStateCollection.gxTpr_Items )
+         {
+            if ( StringUtil.StrCmp(AV12Item.gxTpr_Title, StringUtil.Trim( AV8FilterName)) == 0 )
+            {
+               AV11Item = AV12Item;
+            }
+         }
+         if ( AV11Item == null )
+         {
+            AV11Item = new SdtWWPGridStateCollection_Item(context);
+            AV11Item.gxTpr_Title = StringUtil.Trim( AV8FilterName);
+            AV10GridStateCollection.gxTpr_Items.Add(AV11Item);
+         }
          AV11Item.gxTpr_Gridstate = context.GetSession().Get(AV9Pgmname+"GridState");
-         AV10GridStateCollection.gxTpr_Items.Add(AV11Item);
          new savegridstate(context ).execute(  AV9Pgmname+"Filters", AV10GridStateCollection.ToXml(false, true, "WWPGridStateCollection", "PortalCorredores")) ;
          CallWebObject(AV9Pgmname.ToLower()+".aspx");
+      }
+
+      public override void cleanup( )
+      {
+         if ( IsMain )
+         {
+            context.CloseConnections();
+         }
       }
 
       protected override void Render( )
