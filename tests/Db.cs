@@ -32,6 +32,6 @@ public static class Db
       }
    }
 
-   public static object[] Mail( string uid, string from, string sent, string subject, long lastLine )
-      => new object[] { uid, from, sent, sent, subject, lastLine };
+   public static object[] Mail( string uid, string from, string sent, string received, string subject, long lastLine )
+      => new object[] { uid, from, sent, received, subject, lastLine };
 }

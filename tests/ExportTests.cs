@@ -8,19 +8,21 @@ using GeneXus.Programs.wwpbaseobjects;
 using GeneXus.Resources;
 using Xunit;
 
-public class ExportTests
+public class ExportTests : IDisposable
 {
    static System.Drawing.Color headerColor;
 
    public ExportTests( )
    {
       Db.Create(
-         Db.Mail("u1", "ana@x", "2026-01-01 10:00:00", "Hola", 3),
-         Db.Mail("u2", "ana@y", "2026-01-03 09:00:00", "Factura", 0),
-         Db.Mail("u3", "bob@x", "2026-01-02 08:30:00", "Otro", 1),
-         Db.Mail("u4", "ana@z", "2026-01-04 12:15:00", "=SUM(A1)", 2),
-         Db.Mail("u5", "ana@w", "2026-01-05 18:45:00", "Tarde", 9));
+         Db.Mail("u4", "ana@x", "2026-01-01 10:00:00", "2026-01-06 10:00:00", "Hola", 3),
+         Db.Mail("u2", "ana@y", "2026-01-03 09:00:00", "2026-01-03 09:30:00", "Factura", 0),
+         Db.Mail("u5", "bob@x", "2026-01-02 08:30:00", "2026-01-05 08:30:00", "Otro", 1),
+         Db.Mail("u1", "ana@z", "2026-01-04 12:15:00", "2026-01-04 13:00:00", "=SUM(A1)", 2),
+         Db.Mail("u3", "ana@w", "2026-01-05 18:45:00", "2026-01-07 18:45:00", "Tarde", 9));
    }
+
+   public void Dispose( ) => File.Delete(Config.Values["DatabaseFile"]);
 
    static string GridState( short orderedBy, bool dsc, params string[] filters )
    {
@@ -54,7 +56,7 @@ public class ExportTests
          File.Delete(path);
          var sheet = book.Worksheet(1);
          headerColor = sheet.CellsUsed(c => c.GetString() == "UID").First().Style.Font.FontColor.Color;
-         return Enumerable.Range(1, sheet.LastRowUsed().RowNumber()).Select(r => string.Join("|", sheet.Row(r).Cells(1, 7).Select(c => c.GetFormattedString())).TrimEnd('|')).ToArray();
+         return Enumerable.Range(1, sheet.LastRowUsed().RowNumber()).Select(r => string.Join("|", sheet.Row(r).Cells(1, 7).Select(c => (c.Style.IncludeQuotePrefix ? "'" : "") + c.GetFormattedString())).TrimEnd('|')).ToArray();
       }
    }
 
@@ -71,9 +73,9 @@ public class ExportTests
          "Sent|01/01/26 00:00|Hasta",
          "",
          "Id|UID|From|Sent|Subject|Tiene adjuntos",
-         "4|u4|ana@z|04/01/26 12:15|=SUM(A1)|Si",
+         "4|u1|ana@z|04/01/26 12:15|'=SUM(A1)|Si",
          "2|u2|ana@y|03/01/26 09:00|Factura|No",
-         "1|u1|ana@x|01/01/26 10:00|Hola|Si" }, rows);
+         "1|u4|ana@x|01/01/26 10:00|Hola|Si" }, rows);
       Assert.Equal(System.Drawing.Color.Navy.ToArgb(), headerColor.ToArgb());
    }
 
@@ -106,7 +108,7 @@ public class ExportTests
    public void SelectedValueWinsOverTypedTextAndRangesOpenAtOneEnd( )
    {
       Assert.Equal(new[] { "2" }, Ids(Export(GridState(2, false, "TFFROM|bob", "TFFROM_SEL|ana@y"))));
-      Assert.Equal(new[] { "3", "2", "4", "5" }, Ids(Export(GridState(4, false, "TFDATESENT|02/01/26 00:00", "TFMAILID|0|5"))));
+      Assert.Equal(new[] { "3", "2", "4" }, Ids(Export(GridState(4, false, "TFDATESENT|02/01/26 00:00", "TFMAILID|0|4"))));
       Assert.Equal(new[] { "1", "3" }, Ids(Export(GridState(2, false, "TFDATESENT||02/01/26 23:59"))));
       Assert.Equal(new[] { "5", "4" }, Ids(Export(GridState(2, true, "TFMAILID|4|0"))));
    }
@@ -114,9 +116,9 @@ public class ExportTests
    [Fact]
    public void OrderNumbersSortByTheirColumns( )
    {
-      Assert.Equal(new[] { "5", "4", "3", "2", "1" }, Ids(Export(GridState(1, true))));
+      Assert.Equal(new[] { "3", "1", "5", "2", "4" }, Ids(Export(GridState(1, true))));
       Assert.Equal(new[] { "5", "1", "2", "4", "3" }, Ids(Export(GridState(3, false))));
-      Assert.Equal(new[] { "1", "3", "2", "4", "5" }, Ids(Export(GridState(5, false))));
+      Assert.Equal(new[] { "2", "4", "3", "1", "5" }, Ids(Export(GridState(5, false))));
       Assert.Equal(new[] { "4", "2", "1", "3", "5" }, Ids(Export(GridState(6, false))));
    }
 }

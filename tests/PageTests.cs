@@ -10,27 +10,33 @@ using ClosedXML.Excel;
 using Mono.Data.Sqlite;
 using Xunit;
 
-// Runs against the program as the README starts it (test.sh starts it first).
+// Runs against the copy of the web root that test.sh serves (WEB_ROOT, PORT).
 public class PageTests
 {
-   static readonly string Root = Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../.."));
+   static readonly string WebRoot = Environment.GetEnvironmentVariable("WEB_ROOT");
    static readonly string Url = "http://127.0.0.1:" + (Environment.GetEnvironmentVariable("PORT") ?? "8080") + "/";
    HttpClient client = NewClient();
    string page;
 
    static HttpClient NewClient( ) => new HttpClient(new HttpClientHandler { CookieContainer = new CookieContainer(), AllowAutoRedirect = false }) { BaseAddress = new Uri(Url), Timeout = TimeSpan.FromSeconds(10) };
 
+   // 25 mails: the UIDs sort in the Ids' reverse order, the Received dates from Id 13 on.
    public PageTests( )
    {
-      using ( var c = new SqliteConnection("Data Source=" + Path.Combine(Root, "web/App_Data/mail.db")) )
+      string sql = "DELETE FROM [UserCustomValue]; DELETE FROM [Mail]; DELETE FROM sqlite_sequence;";
+      for ( int i = 1; i <= 25; i++ )
+         sql += string.Format("INSERT INTO [Mail] ([MailUID], [From], [DateSent], [DateReceived], [Subject], [LastLine]) VALUES ('uid{3:00}', 'user{1}@x.com', '2026-01-{0:00} 10:00:00', '2026-02-{4:00} 11:00:00', 'Asunto {0}', {2});", i, i % 4, i % 3, 26 - i, (i + 12) % 25 + 1);
+      Exec(sql);
+      Get();
+   }
+
+   static void Exec( string sql )
+   {
+      using ( var c = new SqliteConnection("Data Source=" + Path.Combine(WebRoot, "App_Data/mail.db")) )
       {
          c.Open();
-         string sql = "DELETE FROM [UserCustomValue]; DELETE FROM [Mail]; DELETE FROM sqlite_sequence;";
-         for ( int i = 1; i <= 25; i++ )
-            sql += string.Format("INSERT INTO [Mail] ([MailUID], [From], [DateSent], [DateReceived], [Subject], [LastLine]) VALUES ('uid{0:00}', 'user{1}@x.com', '2026-01-{0:00} 10:00:00', '2026-02-{0:00} 11:00:00', 'Asunto {0}', {2});", i, i % 4, i % 3);
          new SqliteCommand(sql, c).ExecuteNonQuery();
       }
-      Get();
    }
 
    HttpResponseMessage Get( )
@@ -76,28 +82,32 @@ public class PageTests
    [Fact]
    public void ListsTheFirstPageAndPages( )
    {
-      Assert.Equal("1,2,3,4,5,6,7,8,9,10", Ids());
-      Assert.Equal(new[] { "1", "uid01", "user1@x.com", "01/01/26 10:00", "01/02/26 11:00", "Asunto 1", "Si" }, Rows()[0]);
+      Assert.Equal("25,24,23,22,21,20,19,18,17,16", Ids());
+      Assert.Equal(new[] { "25", "uid01", "user1@x.com", "25/01/26 10:00", "13/02/26 11:00", "Asunto 25", "Si" }, Rows()[0]);
       Assert.Contains("Página 1 de 3", page);
       Post("GRIDPAGINATIONBAR.CHANGEPAGE", "GRIDPAGINATIONBAR_SelectedPage", "Next");
-      Assert.Equal("11,12,13,14,15,16,17,18,19,20", Ids());
+      Assert.Equal("15,14,13,12,11,10,9,8,7,6", Ids());
       Post("GRIDPAGINATIONBAR.CHANGEPAGE", "GRIDPAGINATIONBAR_SelectedPage", "Last");
-      Assert.Equal("21,22,23,24,25", Ids());
+      Assert.Equal("5,4,3,2,1", Ids());
       Post("GRIDPAGINATIONBAR.CHANGEPAGE", "GRIDPAGINATIONBAR_SelectedPage", "Previous");
-      Assert.Equal("11,12,13,14,15,16,17,18,19,20", Ids());
+      Assert.Equal("15,14,13,12,11,10,9,8,7,6", Ids());
       Post("GRIDPAGINATIONBAR.CHANGEPAGE", "GRIDPAGINATIONBAR_SelectedPage", "3");
       Assert.Contains("Página 3 de 3", page);
-      Post("GRIDPAGINATIONBAR.CHANGEROWSPERPAGE", "GRIDPAGINATIONBAR_RowsPerPageSelectedValue", "20");
-      Assert.Equal(20, Rows().Length);
+      Exec("DELETE FROM [Mail] WHERE [MailId] <= 5");
+      Post("REFRESH");
+      Assert.Contains("Página 2 de 2", page);
+      Assert.Equal("15,14,13,12,11,10,9,8,7,6", Ids());
+      Post("GRIDPAGINATIONBAR.CHANGEROWSPERPAGE", "GRIDPAGINATIONBAR_RowsPerPageSelectedValue", "12");
+      Assert.Equal(12, Rows().Length);
       Assert.Contains("Página 1 de 2", page);
    }
 
    [Fact]
    public void SortsByTheChosenColumn( )
    {
-      Sort("MailId", "<#OrderDSC#>");
-      Assert.Equal("25,24,23,22,21,20,19,18,17,16", Ids());
-      Assert.Contains("data-sortedstatus=\"2:DSC\"", page);
+      Sort("MailId", "<#OrderASC#>");
+      Assert.Equal("1,2,3,4,5,6,7,8,9,10", Ids());
+      Assert.Contains("data-sortedstatus=\"2:ASC\"", page);
       Sort("From", "<#OrderASC#>");
       Assert.Equal(new[] { "user0@x.com" }, Rows().Select(r => r[2]).Take(6).Distinct());
    }
@@ -107,24 +117,24 @@ public class PageTests
    {
       Post("GRIDPAGINATIONBAR.CHANGEPAGE", "GRIDPAGINATIONBAR_SelectedPage", "Next");
       Post("REFRESH", "vLASTLINEOPERATOR", "1", "vLASTLINE", "2");
-      Assert.Equal("1,3,4,6,7,9,10,12,13,15", Ids());
+      Assert.Equal("25,24,22,21,19,18,16,15,13,12", Ids());
       Post("REFRESH", "vLASTLINE", "0");
       Filter("From", "user1", "");
-      Assert.Equal("1,5,9,13,17,21,25", Ids());
+      Assert.Equal("25,21,17,13,9,5,1", Ids());
       Filter("Subject", "Asunto 1", "Asunto 5");
       Assert.Equal("5", Ids());
       Filter("Subject", "", "");
       Filter("DateSent", "05/01/26 00:00", "");
-      Assert.Equal("5,9,13,17,21,25", Ids());
+      Assert.Equal("25,21,17,13,9,5", Ids());
       Filter("MailId", "", "12");
-      Assert.Equal("5,9", Ids());
+      Assert.Equal("9,5", Ids());
       Filter("MailId", "", "");
       Post("REFRESH", "vLASTLINEOPERATOR", "2", "vLASTLINE", "1");
-      Assert.Equal("13,25", Ids());
+      Assert.Equal("25,13", Ids());
       Post("REFRESH", "vLASTLINEOPERATOR", "1", "vLASTLINE", "1");
-      Assert.Equal("9,21", Ids());
+      Assert.Equal("21,9", Ids());
       Post("REFRESH", "vLASTLINEOPERATOR", "0", "vLASTLINE", "1");
-      Assert.Equal("5,17", Ids());
+      Assert.Equal("17,5", Ids());
       Filter("From", "nadie", "");
       Assert.Empty(Rows());
       Assert.Contains("Página 1 de 1", page);
@@ -134,7 +144,7 @@ public class PageTests
    public void HidesAColumnAndKeepsItForTheUser( )
    {
       Post("DDO_GRIDCOLUMNSSELECTOR.ONCOLUMNSCHANGED", "DDO_GRIDCOLUMNSSELECTOR_ColumnsSelectorValues", "Id,UID,Sent,Received,Subject,Tiene adjuntos");
-      Assert.Equal(new[] { "1", "uid01", "01/01/26 10:00", "01/02/26 11:00", "Asunto 1", "Si" }, Rows()[0]);
+      Assert.Equal(new[] { "25", "uid01", "25/01/26 10:00", "13/02/26 11:00", "Asunto 25", "Si" }, Rows()[0]);
       client = NewClient();
       Get();
       Assert.Equal(6, Rows()[0].Length);
@@ -173,17 +183,17 @@ public class PageTests
       Assert.EndsWith("mailww.aspx", client.PostAsync(saveAs, new FormUrlEncodedContent(form)).Result.Headers.Location.ToString());
       Get();
       Filter("From", "user1", "");
-      Sort("MailId", "<#OrderDSC#>");
+      Sort("MailId", "<#OrderASC#>");
       Post("DDO_MANAGEFILTERS.ONOPTIONCLICKED", "DDO_MANAGEFILTERS_ActiveEventKey", "<#Save#>");
       client.PostAsync(saveAs, new FormUrlEncodedContent(form)).Wait();
       Get();
       Post("DDO_MANAGEFILTERS.ONOPTIONCLICKED", "DDO_MANAGEFILTERS_ActiveEventKey", "<#Clean#>");
-      Assert.Equal("25,24,23,22,21,20,19,18,17,16", Ids());
+      Assert.Equal("1,2,3,4,5,6,7,8,9,10", Ids());
       client = NewClient();
       Get();
       Assert.Equal(1, Regex.Matches(page, "value=\"&lt;#Load#>Mios\"").Count);
       Post("DDO_MANAGEFILTERS.ONOPTIONCLICKED", "DDO_MANAGEFILTERS_ActiveEventKey", "<#Load#>Mios");
-      Assert.Equal("25,21,17,13,9,5,1", Ids());
+      Assert.Equal("1,5,9,13,17,21,25", Ids());
       Assert.Contains("value=\"user1\" form=\"DDO_From\"", page);
    }
 
@@ -235,6 +245,7 @@ public class PageTests
       File.WriteAllBytes(file, client.GetByteArrayAsync(response.Headers.Location).Result);
       var pdftotext = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("pdftotext", "-layout " + file + " -") { RedirectStandardOutput = true, UseShellExecute = false });
       string text = Regex.Replace(pdftotext.StandardOutput.ReadToEnd(), "\\s+", " ");
+      File.Delete(file);
       Assert.Contains("Mail From user2 Id From Subject 22 user2@x.com Asunto 22 18 user2@x.com Asunto 18 14 user2@x.com Asunto 14 10 user2@x.com Asunto 10 6 user2@x.com Asunto 6 2 user2@x.com Asunto 2", text);
    }
 
@@ -250,9 +261,9 @@ public class PageTests
    [Fact]
    public void ChangedSignedValueIsRefused( )
    {
-      Post("DDO_GRID.ONOPTIONCLICKED", "vPGMNAME", "Otro", "DDO_GRID_SelectedColumn", "MailId", "DDO_GRID_ActiveEventKey", "<#OrderDSC#>");
+      Post("DDO_GRID.ONOPTIONCLICKED", "vPGMNAME", "Otro", "DDO_GRID_SelectedColumn", "MailId", "DDO_GRID_ActiveEventKey", "<#OrderASC#>");
       Assert.Contains("modificado", Messages());
-      Assert.Equal("1,2,3,4,5,6,7,8,9,10", Ids());
+      Assert.Equal("25,24,23,22,21,20,19,18,17,16", Ids());
    }
 
    // The application restarts when web.config changes; a request caught in the restart may not be answered.
@@ -265,7 +276,7 @@ public class PageTests
    [Fact]
    public void RefusedPermissionGoesToTheNotAuthorizedPage( )
    {
-      string config = Path.Combine(Root, "web/web.config");
+      string config = Path.Combine(WebRoot, "web.config");
       string text = File.ReadAllText(config);
       try
       {
