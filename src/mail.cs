@@ -106,14 +106,6 @@ namespace GeneXus.Programs
          return true ;
       }
 
-      public override void cleanup( )
-      {
-         if ( IsMain )
-         {
-            context.CloseConnections();
-         }
-      }
-
       protected override void Render( )
       {
          sReadOnly = (( StringUtil.StrCmp(Gx_mode, "INS") == 0 ) || ( StringUtil.StrCmp(Gx_mode, "UPD") == 0 ) ? "" : " readonly");

@@ -33,7 +33,11 @@ namespace GeneXus.Http
 
       public bool IsReusable => false;
       public abstract void initialize( );
-      public virtual void cleanup( ) { }
+      // A main page closes its context's connections at the end of its request.
+      public virtual void cleanup( )
+      {
+         if ( IsMain ) context.CloseConnections();
+      }
       public virtual void InitializeDynEvents( ) { }
       protected abstract void Start( );
       protected abstract void Render( );

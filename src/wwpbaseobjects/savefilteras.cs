@@ -63,14 +63,6 @@ namespace GeneXus.Programs.wwpbaseobjects
          CallWebObject(AV9Pgmname.ToLower()+".aspx");
       }
 
-      public override void cleanup( )
-      {
-         if ( IsMain )
-         {
-            context.CloseConnections();
-         }
-      }
-
       protected override void Render( )
       {
          WriteHeader("Guardar filtro como");
