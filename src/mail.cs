@@ -64,11 +64,16 @@ namespace GeneXus.Programs
       }
 
       /// <summary>
-      /// Confirm: writes the mail as the mode says, unless a date is not valid.
+      /// Confirm: writes the mail as the mode says, unless a date is not valid or the mail to update or
+      /// delete is not there.
       /// </summary>
       protected void E11012( )
       {
          if ( ! gxValidDate( "DATESENT") | ! gxValidDate( "DATERECEIVED") )
+         {
+            return;
+         }
+         if ( ( StringUtil.StrCmp(Gx_mode, "INS") != 0 ) && ( pr_default.getStatus(0) == 101 ) )
          {
             return;
          }

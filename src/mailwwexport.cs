@@ -205,7 +205,7 @@ namespace GeneXus.Programs
             AV10ExcelDocument.get_Cells(AV13CellRow, AV14FirstColumn+1, 1, 1).Number = AV65LastLine;
          }
          // A range filter is printed when either bound is set. The unset bound is still written,
-         // as 0 or as the minimum date.
+         // as 0, or as an empty cell for a date.
          if ( ! ( (0==AV45TFMailId) && (0==AV46TFMailId_To) ) )
          {
             GXt_int2 = (short)(AV13CellRow);

@@ -227,10 +227,15 @@ public class PageTests
       Filter("DateSent", "", "31/12/99 00:00");
       Assert.Empty(Rows());
       Filter("DateSent", "", "");
+      string update = Open(Post("'DOUPDATE'", Selected("26"))), updateForm = page;
+      Get();
       url = Open(Post("'DODELETE'", Selected("26")));
       PostTo(url, "ENTER");
       Get();
       Assert.Empty(Rows());
+      page = updateForm;
+      Assert.Equal(HttpStatusCode.OK, PostTo(update, "ENTER", "SUBJECT", "Tarde").StatusCode);
+      Assert.Contains("No existe el mail", Messages());
    }
 
    [Fact]
