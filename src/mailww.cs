@@ -114,7 +114,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       if ( ( StringUtil.StrCmp(Ddo_grid_Activeeventkey, "<#OrderASC#>") == 0 ) || ( StringUtil.StrCmp(Ddo_grid_Activeeventkey, "<#OrderDSC#>") == 0 ) )
       {
          AV13OrderedBy = (short)(Array.IndexOf(GridOrderColumns, Ddo_grid_Selectedcolumn)+1);
-         AV14OrderedDsc = ((StringUtil.StrCmp(Ddo_grid_Activeeventkey, "<#OrderDSC#>")==0) ? true : false);
+         AV14OrderedDsc = (StringUtil.StrCmp(Ddo_grid_Activeeventkey, "<#OrderDSC#>")==0);
          S132 ();
       }
       else if ( StringUtil.StrCmp(Ddo_grid_Activeeventkey, "<#Filter#>") == 0 )
@@ -242,7 +242,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       {
          AV65TieneAdjuntos = "No";
       }
-      edtMailUID_Link = "mail.aspx?Mode=DSP&MailId=" + StringUtil.Trim( StringUtil.Str( (decimal)(A296MailId), 18, 0));
+      edtMailUID_Link = "mail.aspx?Mode=DSP&MailId=" + StringUtil.Trim( StringUtil.Str( A296MailId, 18, 0));
    }
 
    /// <summary>
@@ -337,7 +337,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    /// </summary>
    protected void S132( )
    {
-      Ddo_grid_Sortedstatus = StringUtil.Trim( StringUtil.Str( (decimal)(AV13OrderedBy), 4, 0))+":"+(AV14OrderedDsc ? "DSC" : "ASC");
+      Ddo_grid_Sortedstatus = StringUtil.Trim( StringUtil.Str( AV13OrderedBy, 4, 0))+":"+(AV14OrderedDsc ? "DSC" : "ASC");
    }
 
    /// <summary>
@@ -390,7 +390,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
          return;
       }
       S222 ();
-      CallWebObject("mail.aspx?Mode="+sMode+"&MailId="+StringUtil.Trim( StringUtil.Str( (decimal)(A296MailId), 18, 0)));
+      CallWebObject("mail.aspx?Mode="+sMode+"&MailId="+StringUtil.Trim( StringUtil.Str( A296MailId, 18, 0)));
       context.wjLocDisableFrm = 1;
    }
 
@@ -463,13 +463,13 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
 
    protected void S142( )
    {
-      edtMailId_Visible = (((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV33ColumnsSelector.gxTpr_Columns.Item(1)).gxTpr_Isvisible ? 1 : 0);
-      edtMailUID_Visible = (((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV33ColumnsSelector.gxTpr_Columns.Item(2)).gxTpr_Isvisible ? 1 : 0);
-      edtFrom_Visible = (((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV33ColumnsSelector.gxTpr_Columns.Item(3)).gxTpr_Isvisible ? 1 : 0);
-      edtDateSent_Visible = (((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV33ColumnsSelector.gxTpr_Columns.Item(4)).gxTpr_Isvisible ? 1 : 0);
-      edtDateReceived_Visible = (((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV33ColumnsSelector.gxTpr_Columns.Item(5)).gxTpr_Isvisible ? 1 : 0);
-      edtSubject_Visible = (((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV33ColumnsSelector.gxTpr_Columns.Item(6)).gxTpr_Isvisible ? 1 : 0);
-      edtavTieneadjuntos_Visible = (((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV33ColumnsSelector.gxTpr_Columns.Item(7)).gxTpr_Isvisible ? 1 : 0);
+      edtMailId_Visible = (AV33ColumnsSelector.gxTpr_Columns.Item(1).gxTpr_Isvisible ? 1 : 0);
+      edtMailUID_Visible = (AV33ColumnsSelector.gxTpr_Columns.Item(2).gxTpr_Isvisible ? 1 : 0);
+      edtFrom_Visible = (AV33ColumnsSelector.gxTpr_Columns.Item(3).gxTpr_Isvisible ? 1 : 0);
+      edtDateSent_Visible = (AV33ColumnsSelector.gxTpr_Columns.Item(4).gxTpr_Isvisible ? 1 : 0);
+      edtDateReceived_Visible = (AV33ColumnsSelector.gxTpr_Columns.Item(5).gxTpr_Isvisible ? 1 : 0);
+      edtSubject_Visible = (AV33ColumnsSelector.gxTpr_Columns.Item(6).gxTpr_Isvisible ? 1 : 0);
+      edtavTieneadjuntos_Visible = (AV33ColumnsSelector.gxTpr_Columns.Item(7).gxTpr_Isvisible ? 1 : 0);
    }
 
    /// <summary>
@@ -483,11 +483,11 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       AV10GridState.gxTpr_Filtervalues.Clear();
       if ( ! (0==AV67LastLine) )
       {
-         gxAddFilterValue( "LASTLINE", StringUtil.Trim( StringUtil.Str( (decimal)(AV67LastLine), 18, 0)), "", AV66LastLineOperator);
+         gxAddFilterValue( "LASTLINE", StringUtil.Trim( StringUtil.Str( AV67LastLine, 18, 0)), "", AV66LastLineOperator);
       }
       if ( ! ( (0==AV39TFMailId) && (0==AV40TFMailId_To) ) )
       {
-         gxAddFilterValue( "TFMAILID", StringUtil.Trim( StringUtil.Str( (decimal)(AV39TFMailId), 18, 0)), StringUtil.Trim( StringUtil.Str( (decimal)(AV40TFMailId_To), 18, 0)), 0);
+         gxAddFilterValue( "TFMAILID", StringUtil.Trim( StringUtil.Str( AV39TFMailId, 18, 0)), StringUtil.Trim( StringUtil.Str( AV40TFMailId_To, 18, 0)), 0);
       }
       gxAddFilterValue( "TFMAILUID", AV41TFMailUID, "", 0);
       gxAddFilterValue( "TFMAILUID_SEL", AV42TFMailUID_Sel, "", 0);

@@ -160,7 +160,7 @@ namespace GeneXus.Programs
          // so the file is named "MailWWExport-4271.xlsx". Str with width 8 pads the number and
          // Trim strips the padding.
          AV15Random = (int)(NumberUtil.Random( )*10000);
-         AV11Filename = "MailWWExport-" + StringUtil.Trim( StringUtil.Str( (decimal)(AV15Random), 8, 0)) + ".xlsx";
+         AV11Filename = "MailWWExport-" + StringUtil.Trim( StringUtil.Str( AV15Random, 8, 0)) + ".xlsx";
          // Open must come before the S121 check, because the check reads ErrCode, which Open sets.
          // If Open fails, S121 clears the file name, stores the error text and stops the export.
          AV10ExcelDocument.Open(AV11Filename);
@@ -313,7 +313,7 @@ namespace GeneXus.Programs
             }
          }
          // Leaves one blank row between the filter summary and the header row.
-         AV13CellRow = (int)(AV13CellRow+2);
+         AV13CellRow = AV13CellRow+2;
       }
 
       /// <summary>
@@ -339,7 +339,7 @@ namespace GeneXus.Programs
          AV69GXV1 = 1;
          while ( AV69GXV1 <= AV34ColumnsSelector.gxTpr_Columns.Count )
          {
-            AV36ColumnsSelector_Column = ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV34ColumnsSelector.gxTpr_Columns.Item(AV69GXV1));
+            AV36ColumnsSelector_Column = AV34ColumnsSelector.gxTpr_Columns.Item(AV69GXV1);
             if ( AV36ColumnsSelector_Column.gxTpr_Isvisible )
             {
                // Hidden columns take no cell, so the header stays packed to the left. An empty
@@ -347,9 +347,9 @@ namespace GeneXus.Programs
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Text = context.GetMessage( (String.IsNullOrEmpty(StringUtil.RTrim( AV36ColumnsSelector_Column.gxTpr_Displayname)) ? AV36ColumnsSelector_Column.gxTpr_Columnname : AV36ColumnsSelector_Column.gxTpr_Displayname), "");
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Bold = 1;
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Color = 11;
-               AV42VisibleColumnCount = (long)(AV42VisibleColumnCount+1);
+               AV42VisibleColumnCount = AV42VisibleColumnCount+1;
             }
-            AV69GXV1 = (int)(AV69GXV1+1);
+            AV69GXV1 = AV69GXV1+1;
          }
       }
 
@@ -430,7 +430,7 @@ namespace GeneXus.Programs
             n308LastLine = P006B2_n308LastLine[0];
             // The row advances before writing, so the first mail lands directly under the header
             // row.
-            AV13CellRow = (int)(AV13CellRow+1);
+            AV13CellRow = AV13CellRow+1;
             S172 ();
             if ( returnInSub )
             {
@@ -443,45 +443,45 @@ namespace GeneXus.Programs
             // The column offset restarts for every row so each value lines up with the packed
             // header written in S141.
             AV42VisibleColumnCount = 0;
-            if ( ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV34ColumnsSelector.gxTpr_Columns.Item(1)).gxTpr_Isvisible )
+            if ( AV34ColumnsSelector.gxTpr_Columns.Item(1).gxTpr_Isvisible )
             {
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Number = A296MailId;
-               AV42VisibleColumnCount = (long)(AV42VisibleColumnCount+1);
+               AV42VisibleColumnCount = AV42VisibleColumnCount+1;
             }
-            if ( ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV34ColumnsSelector.gxTpr_Columns.Item(2)).gxTpr_Isvisible )
+            if ( AV34ColumnsSelector.gxTpr_Columns.Item(2).gxTpr_Isvisible )
             {
                GXt_char3 = "";
                new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  A297MailUID, out  GXt_char3) ;
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Text = GXt_char3;
-               AV42VisibleColumnCount = (long)(AV42VisibleColumnCount+1);
+               AV42VisibleColumnCount = AV42VisibleColumnCount+1;
             }
-            if ( ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV34ColumnsSelector.gxTpr_Columns.Item(3)).gxTpr_Isvisible )
+            if ( AV34ColumnsSelector.gxTpr_Columns.Item(3).gxTpr_Isvisible )
             {
                GXt_char3 = "";
                new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  A298From, out  GXt_char3) ;
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Text = GXt_char3;
-               AV42VisibleColumnCount = (long)(AV42VisibleColumnCount+1);
+               AV42VisibleColumnCount = AV42VisibleColumnCount+1;
             }
-            if ( ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV34ColumnsSelector.gxTpr_Columns.Item(4)).gxTpr_Isvisible )
+            if ( AV34ColumnsSelector.gxTpr_Columns.Item(4).gxTpr_Isvisible )
             {
                AV10ExcelDocument.SetDateFormat(context, 8, 5, 0, 3, "/", ":", " ");
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Date = A299DateSent;
-               AV42VisibleColumnCount = (long)(AV42VisibleColumnCount+1);
+               AV42VisibleColumnCount = AV42VisibleColumnCount+1;
             }
-            if ( ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV34ColumnsSelector.gxTpr_Columns.Item(5)).gxTpr_Isvisible )
+            if ( AV34ColumnsSelector.gxTpr_Columns.Item(5).gxTpr_Isvisible )
             {
                AV10ExcelDocument.SetDateFormat(context, 8, 5, 0, 3, "/", ":", " ");
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Date = A300DateReceived;
-               AV42VisibleColumnCount = (long)(AV42VisibleColumnCount+1);
+               AV42VisibleColumnCount = AV42VisibleColumnCount+1;
             }
-            if ( ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV34ColumnsSelector.gxTpr_Columns.Item(6)).gxTpr_Isvisible )
+            if ( AV34ColumnsSelector.gxTpr_Columns.Item(6).gxTpr_Isvisible )
             {
                GXt_char3 = "";
                new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  A301Subject, out  GXt_char3) ;
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Text = GXt_char3;
-               AV42VisibleColumnCount = (long)(AV42VisibleColumnCount+1);
+               AV42VisibleColumnCount = AV42VisibleColumnCount+1;
             }
-            if ( ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV34ColumnsSelector.gxTpr_Columns.Item(7)).gxTpr_Isvisible )
+            if ( AV34ColumnsSelector.gxTpr_Columns.Item(7).gxTpr_Isvisible )
             {
                // A LastLine above 0 exports as "Si". Zero, a negative value, or a null (read as 0)
                // exports as "No".
@@ -496,7 +496,7 @@ namespace GeneXus.Programs
                GXt_char3 = "";
                new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  AV63TieneAdjuntos, out  GXt_char3) ;
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Text = GXt_char3;
-               AV42VisibleColumnCount = (long)(AV42VisibleColumnCount+1);
+               AV42VisibleColumnCount = AV42VisibleColumnCount+1;
             }
             S182 ();
             if ( returnInSub )
@@ -583,7 +583,7 @@ namespace GeneXus.Programs
          AV84GXV2 = 1;
          while ( AV84GXV2 <= AV32GridState.gxTpr_Filtervalues.Count )
          {
-            AV33GridStateFilterValue = ((GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_FilterValue)AV32GridState.gxTpr_Filtervalues.Item(AV84GXV2));
+            AV33GridStateFilterValue = AV32GridState.gxTpr_Filtervalues.Item(AV84GXV2);
             if ( StringUtil.StrCmp(AV33GridStateFilterValue.gxTpr_Name, "LASTLINE") == 0 )
             {
                // Numbers are parsed with "." as the decimal separator and truncated to long, so
@@ -632,7 +632,7 @@ namespace GeneXus.Programs
             {
                AV56TFSubject_Sel = AV33GridStateFilterValue.gxTpr_Value;
             }
-            AV84GXV2 = (int)(AV84GXV2+1);
+            AV84GXV2 = AV84GXV2+1;
          }
       }
 
@@ -671,10 +671,10 @@ namespace GeneXus.Programs
          AV47TFMailUID = "";
          AV50TFFrom_Sel = "";
          AV49TFFrom = "";
-         AV51TFDateSent = (DateTime)(DateTime.MinValue);
-         AV52TFDateSent_To = (DateTime)(DateTime.MinValue);
-         AV53TFDateReceived = (DateTime)(DateTime.MinValue);
-         AV54TFDateReceived_To = (DateTime)(DateTime.MinValue);
+         AV51TFDateSent = DateTime.MinValue;
+         AV52TFDateSent_To = DateTime.MinValue;
+         AV53TFDateReceived = DateTime.MinValue;
+         AV54TFDateReceived_To = DateTime.MinValue;
          AV56TFSubject_Sel = "";
          AV55TFSubject = "";
          AV30Session = context.GetSession();
@@ -685,10 +685,10 @@ namespace GeneXus.Programs
          AV75Mailwwds_5_tfmailuid_sel = "";
          AV76Mailwwds_6_tffrom = "";
          AV77Mailwwds_7_tffrom_sel = "";
-         AV78Mailwwds_8_tfdatesent = (DateTime)(DateTime.MinValue);
-         AV79Mailwwds_9_tfdatesent_to = (DateTime)(DateTime.MinValue);
-         AV80Mailwwds_10_tfdatereceived = (DateTime)(DateTime.MinValue);
-         AV81Mailwwds_11_tfdatereceived_to = (DateTime)(DateTime.MinValue);
+         AV78Mailwwds_8_tfdatesent = DateTime.MinValue;
+         AV79Mailwwds_9_tfdatesent_to = DateTime.MinValue;
+         AV80Mailwwds_10_tfdatereceived = DateTime.MinValue;
+         AV81Mailwwds_11_tfdatereceived_to = DateTime.MinValue;
          AV82Mailwwds_12_tfsubject = "";
          AV83Mailwwds_13_tfsubject_sel = "";
          scmdbuf = "";
@@ -697,8 +697,8 @@ namespace GeneXus.Programs
          lV82Mailwwds_12_tfsubject = "";
          A297MailUID = "";
          A298From = "";
-         A299DateSent = (DateTime)(DateTime.MinValue);
-         A300DateReceived = (DateTime)(DateTime.MinValue);
+         A299DateSent = DateTime.MinValue;
+         A300DateReceived = DateTime.MinValue;
          A301Subject = "";
          P006B2_A301Subject = new string[] {""} ;
          P006B2_n301Subject = new bool[] {false} ;

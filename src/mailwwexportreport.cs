@@ -42,7 +42,7 @@ namespace GeneXus.Programs
          GxStartPage();
          Gx_line = 40;
          GxDrawText("Mail", 20, Gx_line, true);
-         Gx_line = (int)(Gx_line+12);
+         Gx_line = Gx_line+12;
          S201 ();
          S131 ();
          S141 ();
@@ -57,11 +57,11 @@ namespace GeneXus.Programs
       {
          if ( ! (0==AV65LastLine) )
          {
-            S171( new string[] {"Tiene adjuntos ("+new string[] {">", "<", "="}[Math.Min((int)AV64LastLineOperator, 2)]+")", StringUtil.Trim( StringUtil.Str( (decimal)(AV65LastLine), 18, 0))}, true);
+            S171( new string[] {"Tiene adjuntos ("+new string[] {">", "<", "="}[Math.Min((int)AV64LastLineOperator, 2)]+")", StringUtil.Trim( StringUtil.Str( AV65LastLine, 18, 0))}, true);
          }
          if ( ! ( (0==AV45TFMailId) && (0==AV46TFMailId_To) ) )
          {
-            S171( new string[] {"Id", StringUtil.Trim( StringUtil.Str( (decimal)(AV45TFMailId), 18, 0)), "Hasta", StringUtil.Trim( StringUtil.Str( (decimal)(AV46TFMailId_To), 18, 0))}, true);
+            S171( new string[] {"Id", StringUtil.Trim( StringUtil.Str( AV45TFMailId, 18, 0)), "Hasta", StringUtil.Trim( StringUtil.Str( AV46TFMailId_To, 18, 0))}, true);
          }
          S181( "UID", AV48TFMailUID_Sel, AV47TFMailUID);
          S181( "From", AV50TFFrom_Sel, AV49TFFrom);
@@ -74,7 +74,7 @@ namespace GeneXus.Programs
             S171( new string[] {"Received", context.localUtil.TToC( AV53TFDateReceived, 8, 5, 0, 3, "/", ":", " "), "Hasta", context.localUtil.TToC( AV54TFDateReceived_To, 8, 5, 0, 3, "/", ":", " ")}, true);
          }
          S181( "Subject", AV56TFSubject_Sel, AV55TFSubject);
-         Gx_line = (int)(Gx_line+12);
+         Gx_line = Gx_line+12;
       }
 
       protected void S181( string sDescription ,
@@ -102,7 +102,7 @@ namespace GeneXus.Programs
          {
             GxDrawText(sCells[i], 20+i*80, Gx_line, bBoldFirst && ( i == 0 ));
          }
-         Gx_line = (int)(Gx_line+12);
+         Gx_line = Gx_line+12;
       }
 
       /// <summary>
@@ -146,13 +146,13 @@ namespace GeneXus.Programs
          AV42VisibleColumnCount = 0;
          for ( int i = 0 ; i < 7 ; i++ )
          {
-            if ( ((GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector_Column)AV34ColumnsSelector.gxTpr_Columns.Item(i+1)).gxTpr_Isvisible )
+            if ( AV34ColumnsSelector.gxTpr_Columns.Item(i+1).gxTpr_Isvisible )
             {
                GxDrawText(sCells[i], 20+AV42VisibleColumnCount, Gx_line, bBold);
-               AV42VisibleColumnCount = (long)(AV42VisibleColumnCount+ColumnWidths[i]);
+               AV42VisibleColumnCount = AV42VisibleColumnCount+ColumnWidths[i];
             }
          }
-         Gx_line = (int)(Gx_line+12);
+         Gx_line = Gx_line+12;
       }
 
       protected void S161( )
@@ -188,7 +188,7 @@ namespace GeneXus.Programs
          pr_default.execute(0, new Object[] {AV65LastLine, AV65LastLine, AV65LastLine, AV45TFMailId, AV46TFMailId_To, StringUtil.Concat( StringUtil.RTrim( AV47TFMailUID), "%", ""), AV48TFMailUID_Sel, StringUtil.Concat( StringUtil.RTrim( AV49TFFrom), "%", ""), AV50TFFrom_Sel, AV51TFDateSent, AV52TFDateSent_To, AV53TFDateReceived, AV54TFDateReceived_To, StringUtil.Concat( StringUtil.RTrim( AV55TFSubject), "%", ""), AV56TFSubject_Sel});
          while ( (pr_default.getStatus(0) != 101) )
          {
-            S191( new string[] {StringUtil.Trim( StringUtil.Str( (decimal)(P006B2_A296MailId[0]), 18, 0)), P006B2_A297MailUID[0], P006B2_A298From[0], context.localUtil.TToC( P006B2_A299DateSent[0], 8, 5, 0, 3, "/", ":", " "), context.localUtil.TToC( P006B2_A300DateReceived[0], 8, 5, 0, 3, "/", ":", " "), P006B2_A301Subject[0], ((P006B2_A308LastLine[0] > 0) ? "Si" : "No")}, false);
+            S191( new string[] {StringUtil.Trim( StringUtil.Str( P006B2_A296MailId[0], 18, 0)), P006B2_A297MailUID[0], P006B2_A298From[0], context.localUtil.TToC( P006B2_A299DateSent[0], 8, 5, 0, 3, "/", ":", " "), context.localUtil.TToC( P006B2_A300DateReceived[0], 8, 5, 0, 3, "/", ":", " "), P006B2_A301Subject[0], ((P006B2_A308LastLine[0] > 0) ? "Si" : "No")}, false);
             pr_default.readNext(0);
          }
          pr_default.close(0);
