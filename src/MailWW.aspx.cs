@@ -153,11 +153,9 @@ namespace GeneXus.Programs
 			AV30ErrorMessage = "";
 			AV32UserCustomValue = "";
 			AV34ColumnsSelectorAux = new GeneXus.Programs.wwpbaseobjects.SdtWWPColumnsSelector(context);
-			GXt_objcol_SdtDVB_SDTDropDownOptionsData_Item4 = new GXBaseCollection<GeneXus.Programs.wwpbaseobjects.SdtDVB_SDTDropDownOptionsData_Item>( context, "Item", "");
 			AV11GridStateFilterValue = new GeneXus.Programs.wwpbaseobjects.SdtWWPGridState_FilterValue(context);
 			GXt_char6 = "";
 			GXt_char5 = "";
-			GXt_char2 = "";
 			AV8TrnContext = new GeneXus.Programs.wwpbaseobjects.SdtWWPTransactionContext(context);
 			AV12GridStateCollection = new GeneXus.Programs.wwpbaseobjects.SdtWWPGridStateCollection(context);
 			cmbavLastlineoperator = "";
@@ -186,7 +184,6 @@ namespace GeneXus.Programs
 			}
 			);
 			/* GeneXus formulas. */
-			AV83Pgmname = "MailWW";
 			AV83Pgmname = "MailWW";
 			// The error code is reset to 0 after setup so the request starts without an error.
 			context.Gx_err = 0;

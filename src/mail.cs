@@ -29,9 +29,7 @@ namespace GeneXus.Programs
 
       protected override void Start( )
       {
-         GXt_boolean1 = AV5IsAuthorized;
-         new GeneXus.Programs.wwpbaseobjects.secisauthbyfunctionalitykey(context ).execute(  "WWMail", out  GXt_boolean1) ;
-         AV5IsAuthorized = GXt_boolean1;
+         new GeneXus.Programs.wwpbaseobjects.secisauthbyfunctionalitykey(context ).execute(  "WWMail", out  AV5IsAuthorized) ;
          if ( ! AV5IsAuthorized )
          {
             CallWebObject("wwpbaseobjects.notauthorized.aspx?" + GXUtil.UrlEncode("Mail"));
@@ -146,7 +144,6 @@ namespace GeneXus.Programs
       }
 
       private bool AV5IsAuthorized ;
-      private bool GXt_boolean1 ;
       private long A296MailId ;
       private long A308LastLine ;
       private string Gx_mode ;

@@ -37,9 +37,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    /// </summary>
    protected override void Start( )
    {
-      GXt_boolean1 = AV5IsAuthorized;
-      new GeneXus.Programs.wwpbaseobjects.secisauthbyfunctionalitykey(context ).execute(  "WWMail", out  GXt_boolean1) ;
-      AV5IsAuthorized = GXt_boolean1;
+      new GeneXus.Programs.wwpbaseobjects.secisauthbyfunctionalitykey(context ).execute(  "WWMail", out  AV5IsAuthorized) ;
       if ( ! AV5IsAuthorized )
       {
          CallWebObject("wwpbaseobjects.notauthorized.aspx?" + GXUtil.UrlEncode(StringUtil.RTrim(AV83Pgmname)));
@@ -255,9 +253,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       {
          new GeneXus.Programs.wwpbaseobjects.wwp_columnsselector_add(context ).execute( ref  AV33ColumnsSelector, AV57ColumnName, true) ;
       }
-      GXt_char2 = AV32UserCustomValue;
-      new GeneXus.Programs.wwpbaseobjects.loadcolumnsselectorstate(context ).execute(  "MailWWColumnsSelector", out  GXt_char2) ;
-      AV32UserCustomValue = GXt_char2;
+      new GeneXus.Programs.wwpbaseobjects.loadcolumnsselectorstate(context ).execute(  "MailWWColumnsSelector", out  AV32UserCustomValue) ;
       if ( ! ( String.IsNullOrEmpty(StringUtil.RTrim( AV32UserCustomValue)) ) )
       {
          AV34ColumnsSelectorAux.FromXml(AV32UserCustomValue, null, "WWPColumnsSelector", "PortalCorredores");
@@ -357,9 +353,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    /// </summary>
    protected void S202( )
    {
-      GXt_objcol_SdtDVB_SDTDropDownOptionsData_Item4 = AV36ManageFiltersData;
-      new GeneXus.Programs.wwpbaseobjects.loadsavedfilters(context ).execute(  AV83Pgmname+"Filters", out  GXt_objcol_SdtDVB_SDTDropDownOptionsData_Item4) ;
-      AV36ManageFiltersData = GXt_objcol_SdtDVB_SDTDropDownOptionsData_Item4;
+      new GeneXus.Programs.wwpbaseobjects.loadsavedfilters(context ).execute(  AV83Pgmname+"Filters", out  AV36ManageFiltersData) ;
    }
 
    protected void E18412( )
@@ -827,7 +821,6 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    private long A308LastLine ;
    private long A296MailId ;
    private bool AV5IsAuthorized ;
-   private bool GXt_boolean1 ;
    private bool AV14OrderedDsc ;
    private string cmbavLastlineoperator ;
    private string Gridpaginationbar_Selectedpage ;
@@ -898,7 +891,6 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    private string AV29ExcelFilename ;
    private string AV30ErrorMessage ;
    private string AV32UserCustomValue ;
-   private string GXt_char2 ;
    private string GXt_char5 ;
    private string GXt_char6 ;
    private DateTime AV45TFDateSent ;
@@ -950,7 +942,6 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
    private msglist BackMsgLst ;
    private msglist LclMsgLst ;
    private GXBaseCollection<GeneXus.Programs.wwpbaseobjects.SdtDVB_SDTDropDownOptionsData_Item> AV36ManageFiltersData ;
-   private GXBaseCollection<GeneXus.Programs.wwpbaseobjects.SdtDVB_SDTDropDownOptionsData_Item> GXt_objcol_SdtDVB_SDTDropDownOptionsData_Item4 ;
    private GeneXus.Programs.wwpbaseobjects.SdtDVB_SDTDropDownOptionsTitleSettingsIcons AV59DDO_TitleSettingsIcons ;
    private GeneXus.Programs.wwpbaseobjects.SdtDVB_SDTDropDownOptionsTitleSettingsIcons GXt_SdtDVB_SDTDropDownOptionsTitleSettingsIcons1 ;
    private GeneXus.Programs.wwpbaseobjects.SdtWWPContext AV6WWPContext ;

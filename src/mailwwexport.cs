@@ -91,11 +91,7 @@ namespace GeneXus.Programs
 
       void executePrivate( )
       {
-         // Seeds the out parameter with the current flag so the call always has an assigned value
-         // to overwrite.
-         GXt_boolean1 = AV8IsAuthorized;
-         new GeneXus.Programs.wwpbaseobjects.secisauthbyfunctionalitykey(context ).execute(  "WWMail", out  GXt_boolean1) ;
-         AV8IsAuthorized = GXt_boolean1;
+         new GeneXus.Programs.wwpbaseobjects.secisauthbyfunctionalitykey(context ).execute(  "WWMail", out  AV8IsAuthorized) ;
          // An unauthorized caller is redirected and gets no file. Filename and ErrorMessage stay
          // empty because nothing below runs.
          if ( ! AV8IsAuthorized )
@@ -224,7 +220,6 @@ namespace GeneXus.Programs
             GXt_int2 = (short)(AV13CellRow);
             new GeneXus.Programs.wwpbaseobjects.wwp_exportwritefilter(context ).execute( ref  AV10ExcelDocument, true, ref  GXt_int2, (short)(AV14FirstColumn), "UID") ;
             AV13CellRow = GXt_int2;
-            GXt_char3 = "";
             // Text values pass through wwp_export_securetext before reaching a cell, both here and
             // in the data rows.
             new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  AV48TFMailUID_Sel, out  GXt_char3) ;
@@ -237,7 +232,6 @@ namespace GeneXus.Programs
                GXt_int2 = (short)(AV13CellRow);
                new GeneXus.Programs.wwpbaseobjects.wwp_exportwritefilter(context ).execute( ref  AV10ExcelDocument, true, ref  GXt_int2, (short)(AV14FirstColumn), "UID") ;
                AV13CellRow = GXt_int2;
-               GXt_char3 = "";
                new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  AV47TFMailUID, out  GXt_char3) ;
                AV10ExcelDocument.get_Cells(AV13CellRow, AV14FirstColumn+1, 1, 1).Text = GXt_char3;
             }
@@ -247,7 +241,6 @@ namespace GeneXus.Programs
             GXt_int2 = (short)(AV13CellRow);
             new GeneXus.Programs.wwpbaseobjects.wwp_exportwritefilter(context ).execute( ref  AV10ExcelDocument, true, ref  GXt_int2, (short)(AV14FirstColumn), "From") ;
             AV13CellRow = GXt_int2;
-            GXt_char3 = "";
             new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  AV50TFFrom_Sel, out  GXt_char3) ;
             AV10ExcelDocument.get_Cells(AV13CellRow, AV14FirstColumn+1, 1, 1).Text = GXt_char3;
          }
@@ -258,7 +251,6 @@ namespace GeneXus.Programs
                GXt_int2 = (short)(AV13CellRow);
                new GeneXus.Programs.wwpbaseobjects.wwp_exportwritefilter(context ).execute( ref  AV10ExcelDocument, true, ref  GXt_int2, (short)(AV14FirstColumn), "From") ;
                AV13CellRow = GXt_int2;
-               GXt_char3 = "";
                new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  AV49TFFrom, out  GXt_char3) ;
                AV10ExcelDocument.get_Cells(AV13CellRow, AV14FirstColumn+1, 1, 1).Text = GXt_char3;
             }
@@ -296,7 +288,6 @@ namespace GeneXus.Programs
             GXt_int2 = (short)(AV13CellRow);
             new GeneXus.Programs.wwpbaseobjects.wwp_exportwritefilter(context ).execute( ref  AV10ExcelDocument, true, ref  GXt_int2, (short)(AV14FirstColumn), "Subject") ;
             AV13CellRow = GXt_int2;
-            GXt_char3 = "";
             new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  AV56TFSubject_Sel, out  GXt_char3) ;
             AV10ExcelDocument.get_Cells(AV13CellRow, AV14FirstColumn+1, 1, 1).Text = GXt_char3;
          }
@@ -307,7 +298,6 @@ namespace GeneXus.Programs
                GXt_int2 = (short)(AV13CellRow);
                new GeneXus.Programs.wwpbaseobjects.wwp_exportwritefilter(context ).execute( ref  AV10ExcelDocument, true, ref  GXt_int2, (short)(AV14FirstColumn), "Subject") ;
                AV13CellRow = GXt_int2;
-               GXt_char3 = "";
                new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  AV55TFSubject, out  GXt_char3) ;
                AV10ExcelDocument.get_Cells(AV13CellRow, AV14FirstColumn+1, 1, 1).Text = GXt_char3;
             }
@@ -450,14 +440,12 @@ namespace GeneXus.Programs
             }
             if ( AV34ColumnsSelector.gxTpr_Columns.Item(2).gxTpr_Isvisible )
             {
-               GXt_char3 = "";
                new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  A297MailUID, out  GXt_char3) ;
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Text = GXt_char3;
                AV42VisibleColumnCount = AV42VisibleColumnCount+1;
             }
             if ( AV34ColumnsSelector.gxTpr_Columns.Item(3).gxTpr_Isvisible )
             {
-               GXt_char3 = "";
                new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  A298From, out  GXt_char3) ;
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Text = GXt_char3;
                AV42VisibleColumnCount = AV42VisibleColumnCount+1;
@@ -476,7 +464,6 @@ namespace GeneXus.Programs
             }
             if ( AV34ColumnsSelector.gxTpr_Columns.Item(6).gxTpr_Isvisible )
             {
-               GXt_char3 = "";
                new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  A301Subject, out  GXt_char3) ;
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Text = GXt_char3;
                AV42VisibleColumnCount = AV42VisibleColumnCount+1;
@@ -493,7 +480,6 @@ namespace GeneXus.Programs
                {
                   AV63TieneAdjuntos = "No";
                }
-               GXt_char3 = "";
                new GeneXus.Programs.wwpbaseobjects.wwp_export_securetext(context ).execute(  AV63TieneAdjuntos, out  GXt_char3) ;
                AV10ExcelDocument.get_Cells(AV13CellRow, (int)(AV14FirstColumn+AV42VisibleColumnCount), 1, 1).Text = GXt_char3;
                AV42VisibleColumnCount = AV42VisibleColumnCount+1;
@@ -554,9 +540,7 @@ namespace GeneXus.Programs
          new GeneXus.Programs.wwpbaseobjects.wwp_columnsselector_add(context ).execute( ref  AV34ColumnsSelector, "Received", true) ;
          new GeneXus.Programs.wwpbaseobjects.wwp_columnsselector_add(context ).execute( ref  AV34ColumnsSelector, "Subject", true) ;
          new GeneXus.Programs.wwpbaseobjects.wwp_columnsselector_add(context ).execute( ref  AV34ColumnsSelector, "Tiene adjuntos", true) ;
-         GXt_char3 = AV38UserCustomValue;
-         new GeneXus.Programs.wwpbaseobjects.loadcolumnsselectorstate(context ).execute(  "MailWWColumnsSelector", out  GXt_char3) ;
-         AV38UserCustomValue = GXt_char3;
+         new GeneXus.Programs.wwpbaseobjects.loadcolumnsselectorstate(context ).execute(  "MailWWColumnsSelector", out  AV38UserCustomValue) ;
          if ( ! ( String.IsNullOrEmpty(StringUtil.RTrim( AV38UserCustomValue)) ) )
          {
             AV35ColumnsSelectorAux.FromXml(AV38UserCustomValue, null, "WWPColumnsSelector", "PortalCorredores");
@@ -763,7 +747,6 @@ namespace GeneXus.Programs
       private DateTime A299DateSent ;
       private DateTime A300DateReceived ;
       private bool AV8IsAuthorized ;
-      private bool GXt_boolean1 ;
       private bool returnInSub ;
       private bool AV17OrderedDsc ;
       private bool n301Subject ;

@@ -29,9 +29,7 @@ namespace GeneXus.Programs
 
       void executePrivate( )
       {
-         GXt_boolean1 = AV8IsAuthorized;
-         new GeneXus.Programs.wwpbaseobjects.secisauthbyfunctionalitykey(context ).execute(  "WWMail", out  GXt_boolean1) ;
-         AV8IsAuthorized = GXt_boolean1;
+         new GeneXus.Programs.wwpbaseobjects.secisauthbyfunctionalitykey(context ).execute(  "WWMail", out  AV8IsAuthorized) ;
          if ( ! AV8IsAuthorized )
          {
             CallWebObject("wwpbaseobjects.notauthorized.aspx?" + GXUtil.UrlEncode(StringUtil.RTrim(AV68Pgmname)));
@@ -324,7 +322,6 @@ namespace GeneXus.Programs
       private long A308LastLine ;
       private long A296MailId ;
       private bool AV8IsAuthorized ;
-      private bool GXt_boolean1 ;
       private bool AV17OrderedDsc ;
       private string AV68Pgmname ;
       private string GXt_char3 ;
