@@ -715,7 +715,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
          WriteHtml(Button("DDO_MANAGEFILTERS_ActiveEventKey", AV16ManageFiltersItem.gxTpr_Eventkey, AV16ManageFiltersItem.gxTpr_Title, ""));
       }
       WriteHtml("</form>");
-      for ( int i = 0 ; i < 6 ; i++ )
+      for ( int i = 0 ; i < GridOrderColumns.Length ; i++ )
       {
          WriteHtml("<form id=\"DDO_"+GridOrderColumns[i]+"\" method=\"post\">"+sHiddenState+Input("hidden", "_EventName", "DDO_GRID.ONOPTIONCLICKED")+Input("hidden", "DDO_GRID_SelectedColumn", GridOrderColumns[i])+"</form>");
       }
@@ -731,14 +731,14 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
       string[] sSel = Ddo_grid_Selectedvalue_set.Split('|');
       int[] nVisible = new int[] {edtMailId_Visible, edtMailUID_Visible, edtFrom_Visible, edtDateSent_Visible, edtDateReceived_Visible, edtSubject_Visible, edtavTieneadjuntos_Visible};
       int[] nColumn = new int[] {1, 0, 2, 3, 4, 5};
-      for ( int i = 0 ; i < 7 ; i++ )
+      for ( int i = 0 ; i < GridColumnTitles.Length ; i++ )
       {
          if ( nVisible[i] == 0 )
          {
             continue;
          }
          WriteHtml("<th>"+HttpUtility.HtmlEncode(GridColumnTitles[i]));
-         if ( i < 6 )
+         if ( i < GridOrderColumns.Length )
          {
             string sForm = " form=\"DDO_"+GridOrderColumns[nColumn[i]]+"\"";
             WriteHtml(((StringUtil.StrCmp(Ddo_grid_Sortedstatus, (nColumn[i]+1)+":ASC") == 0) ? " ▲" : ((StringUtil.StrCmp(Ddo_grid_Sortedstatus, (nColumn[i]+1)+":DSC") == 0) ? " ▼" : ""))+"<br>"+Input("text", "DDO_GRID_FilteredText_get", sFrom[i], sForm)+(((i == 0) || (i == 3) || (i == 4)) ? " Hasta "+Input("text", "DDO_GRID_FilteredTextTo_get", sTo[i], sForm) : " Valor "+Input("text", "DDO_GRID_SelectedValue_get", sSel[i], sForm)));
@@ -761,7 +761,7 @@ public partial class mailww : GeneXus.Http.GXDataArea, System.Web.SessionState.I
          E23412 ();
          string[] sCell = new string[] {FieldText("A296MailId"), "<a href=\""+edtMailUID_Link+"\">"+HttpUtility.HtmlEncode(A297MailUID)+"</a>", HttpUtility.HtmlEncode(A298From), FieldText("A299DateSent"), FieldText("A300DateReceived"), HttpUtility.HtmlEncode(A301Subject), AV65TieneAdjuntos};
          WriteHtml("<tr><td>"+Input("radio", "MAILID", FieldText("A296MailId"))+Input("hidden", "MAILID_hsh", Hash("MAILID", FieldText("A296MailId")))+"</td>");
-         for ( int i = 0 ; i < 7 ; i++ )
+         for ( int i = 0 ; i < GridColumnTitles.Length ; i++ )
          {
             WriteHtml(((nVisible[i] != 0) ? "<td>"+sCell[i]+"</td>" : ""));
          }

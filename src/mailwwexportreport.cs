@@ -141,13 +141,13 @@ namespace GeneXus.Programs
             GxStartPage();
             Gx_line = 40;
          }
-         AV42VisibleColumnCount = 0;
-         for ( int i = 0 ; i < 7 ; i++ )
+         AV42ColumnPosition = 0;
+         for ( int i = 0 ; i < ColumnTitles.Length ; i++ )
          {
             if ( AV34ColumnsSelector.gxTpr_Columns.Item(i+1).gxTpr_Isvisible )
             {
-               GxDrawText(sCells[i], 20+AV42VisibleColumnCount, Gx_line, bBold);
-               AV42VisibleColumnCount = AV42VisibleColumnCount+ColumnWidths[i];
+               GxDrawText(sCells[i], 20+AV42ColumnPosition, Gx_line, bBold);
+               AV42ColumnPosition = AV42ColumnPosition+ColumnWidths[i];
             }
          }
          Gx_line = Gx_line+12;
@@ -315,7 +315,7 @@ namespace GeneXus.Programs
       private short AV64LastLineOperator ;
       private short AV16OrderedBy ;
       private int Gx_line ;
-      private long AV42VisibleColumnCount ;
+      private long AV42ColumnPosition ;
       private long AV65LastLine ;
       private long AV45TFMailId ;
       private long AV46TFMailId_To ;
